@@ -383,13 +383,13 @@ namespace PaperManagerSystemTest
 
             StringBuilder sb = new StringBuilder();
             // The page is built by nesting TOP queries: take the first N rows by ID descending,
-            // then the top RowCount of those, then re-sort ascending. The inner TOP is _Index *
-            // RowCount + RowCount - 1; with RowCount 30 and _Index 0 that is 29, with _Index 2 it
-            // is 89.
+            // then the lowest rows of those (RowCount, or what is left on the last page), then
+            // re-sort ascending. The inner TOP is _Index * RowCount + RowCount; with RowCount 30
+            // and _Index 0 that is 30, with _Index 2 it is 90.
             sb.Append("SELECT * FROM ( SELECT Top ");
-            sb.Append(RowCount.ToString());
+            sb.Append(Math.Min(RowCount, Count - _Index * RowCount).ToString());
             sb.Append(" * FROM (SELECT Top ");
-            sb.Append(_Index * RowCount + RowCount - 1);
+            sb.Append(_Index * RowCount + RowCount);
             sb.Append(" * FROM ");
             sb.Append("(");
             sb.Append("select ID,COL_NRM_PAPERNAME,COL_NRM_PAPERCREATETIME");
@@ -400,7 +400,7 @@ namespace PaperManagerSystemTest
             sb.Append(",COL_NRM_UPLOAD from BIZ_NRM_PAPER  where  COL_NRM_PAPERBAR like '");
             sb.Append(_ColumnCode.Replace("'", "''"));
             sb.Append("%')  as t0 ");
-            sb.Append("Order by t0.ID desc) as t1 ) as t2 Order by t2.ID asc");
+            sb.Append("Order by t0.ID desc) as t1 Order by t1.ID asc) as t2 Order by t2.ID asc");
             return dataService.GetDataTable(sb.ToString());
         }
 
