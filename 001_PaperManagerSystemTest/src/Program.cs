@@ -38,7 +38,7 @@ namespace PaperManagerSystemTest
             GlobalConstants.DBaseName = ConfigurationManager.AppSettings["DBaseName"];
             GlobalConstants.UserName = ConfigurationManager.AppSettings["UserName"];
             GlobalConstants.Password = ConfigurationManager.AppSettings["Password"];
-            GlobalConstants.LoginUser = new LoginUser(ConfigurationManager.AppSettings["LoginUser"]);
+            GlobalConstants.LoginUser = new User(ConfigurationManager.AppSettings["LoginUser"]);
         }
 
         /// <summary>
