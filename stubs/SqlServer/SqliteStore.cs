@@ -1,0 +1,148 @@
+// 替身说明：SQL Server 替身的存储部分，用 SQLite 文件代替 SQL Server 的数据库。
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace SqlServerStandIn
+{
+    /// <summary>
+    /// 一个结果集：列名、声明类型和各行的值
+    /// </summary>
+    internal class ResultSet
+    {
+        /// <summary>
+        /// 列名
+        /// </summary>
+        public List<string> Names = new List<string>();
+
+        /// <summary>
+        /// 列在表中声明的类型（表达式列为空串）
+        /// </summary>
+        public List<string> DeclaredTypes = new List<string>();
+
+        /// <summary>
+        /// 各行的值，NULL 为 DBNull
+        /// </summary>
+        public List<object[]> Rows = new List<object[]>();
+    }
+
+    /// <summary>
+    /// 一个批处理的执行结果
+    /// </summary>
+    internal class BatchResult
+    {
+        /// <summary>
+        /// 查询得到的结果集
+        /// </summary>
+        public List<ResultSet> Sets = new List<ResultSet>();
+
+        /// <summary>
+        /// insert/update/delete 影响的行数；没有这类语句时为 -1
+        /// </summary>
+        public int RowsAffected = -1;
+    }
+
+    /// <summary>
+    /// 共用一个 SQLite 连接执行改写后的语句，各会话排队使用
+    /// </summary>
+    internal class SqliteStore
+    {
+        #region 字段
+
+        private readonly SqliteConnection connection;
+        private readonly object gate = new object();
+
+        #endregion
+
+        #region 构造
+
+        /// <summary>
+        /// 打开（或新建）SQLite 文件
+        /// </summary>
+        public SqliteStore(string path)
+        {
+            this.connection = new SqliteConnection("Data Source=" + path + ";Version=3");
+            this.connection.Open();
+        }
+
+        #endregion
+
+        #region 执行
+
+        /// <summary>
+        /// 执行 T-SQL 建库脚本：以单独一行的 GO 分段，逐段执行
+        /// </summary>
+        public void RunScript(string script)
+        {
+            foreach (string part in Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                if (part.Trim().Length > 0)
+                {
+                    this.Execute(part, new List<KeyValuePair<string, object>>());
+                }
+            }
+        }
+
+        /// <summary>
+        /// 改写并执行一个 T-SQL 批处理，参数按名字绑定（如 @p0）
+        /// </summary>
+        public BatchResult Execute(string tsql, List<KeyValuePair<string, object>> parameters)
+        {
+            string sql = TSqlRewriter.Rewrite(tsql);
+            BatchResult result = new BatchResult();
+            lock (this.gate)
+            {
+                using (SqliteCommand command = this.connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    foreach (KeyValuePair<string, object> p in parameters)
+                    {
+                        command.Parameters.Add(new SqliteParameter(p.Key, p.Value));
+                    }
+                    using (SqliteDataReader reader = command.ExecuteReader())
+                    {
+                        do
+                        {
+                            if (reader.FieldCount > 0)
+                            {
+                                result.Sets.Add(this.ReadSet(reader));
+                            }
+                        }
+                        while (reader.NextResult());
+                        if (Regex.IsMatch(sql, @"^\s*(insert|update|delete)\b", RegexOptions.IgnoreCase))
+                        {
+                            result.RowsAffected = Math.Max(reader.RecordsAffected, 0);
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 读出当前结果集的全部行
+        /// </summary>
+        private ResultSet ReadSet(SqliteDataReader reader)
+        {
+            ResultSet set = new ResultSet();
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                set.Names.Add(reader.GetName(i));
+                set.DeclaredTypes.Add(reader.GetDataTypeName(i) ?? string.Empty);
+            }
+            while (reader.Read())
+            {
+                object[] row = new object[reader.FieldCount];
+                for (int i = 0; i < row.Length; i++)
+                {
+                    row[i] = reader.IsDBNull(i) ? DBNull.Value : reader.GetValue(i);
+                }
+                set.Rows.Add(row);
+            }
+            return set;
+        }
+
+        #endregion
+    }
+}
