@@ -150,25 +150,26 @@ namespace PaperManagerSystemTest
             if (!string.IsNullOrEmpty(PaperName.Trim()))
             {
                 Cons.Add("COL_NRM_PAPERNAME like ?");
-                // OleDb uses positional ? placeholders, so parameters must be added in the same
-                // order as their conditions appear in Cons.
-                param.Add(new System.Data.OleDb.OleDbParameter("@COL_NRM_PAPERNAME", "%" + PaperName + "%"));
+                // The ? placeholders are positional (DataService maps them to the parameters in
+                // list order; Mono has no OleDb), so parameters must be added in the same order as
+                // their conditions appear in Cons.
+                param.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PAPERNAME", "%" + PaperName + "%"));
             }
             if (!string.IsNullOrEmpty(PaperKeyWords.Trim()))
             {
                 Cons.Add("COL_NRM_TEXTCONTENT like ?");
-                param.Add(new System.Data.OleDb.OleDbParameter("@COL_NRM_TEXTCONTENT", "%" + PaperKeyWords + "%"));
+                param.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_TEXTCONTENT", "%" + PaperKeyWords + "%"));
             }
             if (!string.IsNullOrEmpty(PaperFounder.Trim()))
             {
                 Cons.Add("COL_NRM_PAPERFOUNDER like ?");
-                param.Add(new System.Data.OleDb.OleDbParameter("@COL_NRM_PAPERFOUNDER", "%" + PaperFounder + "%"));
+                param.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PAPERFOUNDER", "%" + PaperFounder + "%"));
             }
             if (!string.IsNullOrEmpty(StartDate) && !string.IsNullOrEmpty(EndDate))
             {
                 Cons.Add("COL_NRM_PAPERCREATETIME between ? and ?");
-                param.Add(new System.Data.OleDb.OleDbParameter("@COL_NRM_PAPERCREATETIME1", StartDate));
-                param.Add(new System.Data.OleDb.OleDbParameter("@COL_NRM_PAPERCREATETIME2", EndDate));
+                param.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PAPERCREATETIME1", StartDate));
+                param.Add(new System.Data.SqlClient.SqlParameter("@COL_NRM_PAPERCREATETIME2", EndDate));
             }
 
             string strTemp = string.Join(" and ", Cons.ToArray());
