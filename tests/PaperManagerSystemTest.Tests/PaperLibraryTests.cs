@@ -1,0 +1,110 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+using Common;
+using Xunit;
+
+namespace PaperManagerSystemTest.Tests
+{
+    /// <summary>
+    /// 试卷库：栏目树、翻页、搜索、勾选、删除
+    /// </summary>
+    [Collection("Program")]
+    public class PaperLibraryTests
+    {
+        private readonly ProgramFixture m_Fixture;
+
+        public PaperLibraryTests(ProgramFixture Fixture)
+        {
+            this.m_Fixture = Fixture;
+        }
+
+        /// <summary>
+        /// 用 SavePaper.DBpaper 存入一个栏目下的若干试卷
+        /// </summary>
+        private static void SavePapers(string Bar, int Count)
+        {
+            string File1 = Path.GetTempFileName();
+            File.WriteAllText(File1, "{\\rtf1 paper}");
+            for (int i = 0; i < Count; i++)
+            {
+                SavePaper sp = new SavePaper();
+                sp.PaperName = "库试卷" + i;
+                sp.PaperFileName = File1;
+                sp.PaperBar = Bar;
+                sp.PaperContent = i == 7 ? "含关键字勾股定理" : "正文";
+                Assert.True(SavePaper.DBpaper(sp));
+            }
+        }
+
+        private static List<string> Numbers(DataGridView Grid)
+        {
+            List<string> Nums = new List<string>();
+            foreach (DataGridViewRow Row in Grid.Rows)
+            {
+                Nums.Add(Row.Tag.ToString());
+            }
+            return Nums;
+        }
+
+        [Fact]
+        public void BrowsePagesSearchTickAndDelete()
+        {
+            DataService Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
+            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (ID, COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('L1', 'LB', '试卷库栏目', '', 'LB')");
+            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (ID, COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('L2', 'LB01', '下级栏目', 'LB', 'LB01')");
+            SavePapers("LB01", 65);
+
+            this.m_Fixture.Ui(delegate
+            {
+                PaperView View = Program.CreatePaperLibrary();
+                View.Show();
+                ProgramFixture.Pump(300);
+                PaperColumns Columns = View.Columns;
+                TreeView Tree = TestUtil.Field<TreeView>(Columns, "tvColumns");
+                DataGridView Grid = TestUtil.Field<DataGridView>(View, "dgvInfo");
+                Assert.True(Columns.Visible);
+
+                // 选中上级栏目，列出其下所有试卷，每页 30 份，末页 5 份，不重复
+                TreeNode Node = null;
+                foreach (TreeNode n in Tree.Nodes)
+                {
+                    if (n.Tag.ToString() == "LB") Node = n;
+                }
+                Tree.SelectedNode = Node;
+                Assert.Equal(65, View.Count);
+                Assert.Equal(3, View.PageCount);
+                List<string> All = Numbers(Grid);
+                Assert.Equal(30, All.Count);
+                TestUtil.Call(View, "toolStrip_Click", TestUtil.Field<object>(View, "toolStripNextPage"), System.EventArgs.Empty);
+                List<string> Second = Numbers(Grid);
+                Assert.Equal(30, Second.Count);
+                TestUtil.Call(View, "toolStrip_Click", TestUtil.Field<object>(View, "toolStripLastPage"), System.EventArgs.Empty);
+                List<string> Last = Numbers(Grid);
+                Assert.Equal(5, Last.Count);
+                All.AddRange(Second);
+                All.AddRange(Last);
+                Assert.Equal(65, new HashSet<string>(All).Count);
+
+                // 搜索关键词（试卷正文）
+                PaperSearch.Columns.View.RefreshView("", "勾股", "", "", "");
+                Assert.Single(Numbers(Grid));
+                Assert.Equal("库试卷7", Grid.Rows[0].Cells["PapersName"].Value);
+
+                // 勾选与删除
+                Grid.Rows[0].Cells["CHOOCE"].Value = true;
+                Assert.Equal(new List<string> { Grid.Rows[0].Cells["PapersNumber"].Value.ToString() }, View.GetSelectPaperNum());
+                Grid.Rows[0].Selected = true;
+                this.m_Fixture.Answer = DialogResult.Yes;
+                this.m_Fixture.TakeMessages();
+                View.DeletePaper();
+                this.m_Fixture.Answer = DialogResult.OK;
+                Assert.Contains("删除试题成功。", this.m_Fixture.TakeMessages());
+                Assert.Equal(64, View.Count);
+                View.Close();
+            });
+        }
+    }
+}
