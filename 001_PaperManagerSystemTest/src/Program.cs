@@ -59,6 +59,11 @@ namespace PaperManagerSystemTest
             View.Controls.Add(Menu);
             View.MainMenuStrip = Menu;
 
+            // 没有停靠面板时三个窗口各自打开，左右排开
+            Columns.StartPosition = View.StartPosition = Search.StartPosition = FormStartPosition.Manual;
+            Columns.Location = new System.Drawing.Point(0, 0);
+            View.Location = new System.Drawing.Point(Columns.Width + 10, 0);
+            Search.Location = new System.Drawing.Point(Columns.Width + View.Width + 20, 0);
             View.Load += delegate
             {
                 Columns.Show();
