@@ -10,6 +10,7 @@ using Common;
 using FarPoint.Win.Spread;
 using IS.DNS.WinUI.Wizard;
 using CourseManagerSystem;
+using QuestionsManager;
 
 namespace PaperManagerSystemTest
 {
@@ -1768,6 +1769,7 @@ namespace PaperManagerSystemTest
         private void InitTableStruct()
         {
             SelectQuesDic.Clear();
+            SelectQuesList.Clear();
             foreach (ListViewItem item in this.o.CheckedItems)
             {
                 SelectQuesList.Add(item.Text);

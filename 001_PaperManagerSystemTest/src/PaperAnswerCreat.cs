@@ -14,7 +14,7 @@ namespace PaperManagerSystemTest
     class PaperAnswerCreat
     {
         //创建用的对象
-        private static _Application _wordApplication;
+        internal static _Application _wordApplication;
         /// <summary>
         /// The Word application and document are static. Only one answer file is built at a time,
         /// and every helper below writes into the current selection of this instance.
@@ -226,7 +226,7 @@ namespace PaperManagerSystemTest
         /// 获取每个大类的描述信息
         /// </summary>
         /// <param name="OneQuesName">大类名称</param>
-        private static string GetDescription(string OneQuesName)
+        internal static string GetDescription(string OneQuesName)
         {
             // The category name is used as the dictionary key. Single quotes are doubled for the
             // SQL literal.
@@ -322,7 +322,7 @@ namespace PaperManagerSystemTest
         /// 获取指定题目的答案,并复制到新建的answer文件中的RichTextBox中
         /// </summary>
         /// <param name="num">指定题目的编号</param>
-        private static void GetAnswer(string num)
+        internal static void GetAnswer(string num)
         {
             object Answer = Q_Data.ExcuteScalar("select COL_NRM_ANSWER from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM ='" + (num ?? string.Empty).Replace("'", "''") + "'");
             // The answer is stored as RTF. Loading it here and copying it through the clipboard
