@@ -1979,7 +1979,7 @@ namespace PaperManagerSystemTest
                     // styles.
                     PaperAnswerCreat.CreateAnswerKard(quesNumList, _oneTitle, _twoTitle);
                     if(IsLook) 
-                        System.Diagnostics.Process.Start(PaperAnswerCreat.AnswerFileName.ToString());
+                        DocumentViewer.Open(PaperAnswerCreat.AnswerFileName.ToString());
                 }
                 else if (this.RbnOnlyCreatPaper.Checked)
                 {
@@ -1987,7 +1987,7 @@ namespace PaperManagerSystemTest
                     // Paper generation gets both the quoted code list and the per-type ID lists.
                     PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                     if (IsLook) 
-                        System.Diagnostics.Process.Start(PaperCreate.WordPaperFileName.ToString());
+                        DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
                    
                 }
                 else if (this.RbnOnlyCreateAnswer.Checked)
@@ -2003,14 +2003,14 @@ namespace PaperManagerSystemTest
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                         if (IsLook) 
-                            System.Diagnostics.Process.Start(PaperCreate.WordPaperFileName.ToString());
+                            DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
                     }
                     else if (this.RbtAllAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                         if (IsLook) 
-                            System.Diagnostics.Process.Start(PaperCreate.WordPaperFileName.ToString());
+                            DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
                     }
                     else
                     {

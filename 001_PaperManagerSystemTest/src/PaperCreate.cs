@@ -57,7 +57,7 @@ namespace PaperManagerSystemTest
         /// <param name="FileName">文档名</param>
         public static void Look(string FileName)
         {
-            Process.Start(FileName);
+            DocumentViewer.Open(FileName);
         }
 
         /// <summary>

@@ -309,7 +309,7 @@ namespace PaperManagerSystemTest
                 // as this view.
                 if (FileAndNumDic.ContainsKey(paperNum.ToString()))//如果当前本次双击的试卷编号已经在路径集合中了，则在集合中取出之前打开的路径再次打开
                 {
-                    System.Diagnostics.Process.Start(FileAndNumDic[paperNum].ToString());
+                    Common.DocumentViewer.Open(FileAndNumDic[paperNum].ToString());
                 }
                 else
                 {
@@ -342,13 +342,12 @@ namespace PaperManagerSystemTest
             // try to kill that one process; later files are started separately and stay open.
             if (psi.FileName != "")
             {
-                System.Diagnostics.Process.Start(fileName);
+                Common.DocumentViewer.Open(fileName);
             }
             else
             {
                 psi.FileName = fileName;
-                pro.StartInfo = psi;
-                pro.Start();
+                pro = Common.DocumentViewer.Open(fileName);
             }
         }
 
