@@ -30,6 +30,16 @@ namespace PaperManagerSystemTest.Tests
         /// </summary>
         public DialogResult Answer = DialogResult.OK;
         /// <summary>
+        /// 等待出现的对话框及其处理
+        /// </summary>
+        private readonly List<KeyValuePair<Type, Action<Form>>> m_Dialogs = new List<KeyValuePair<Type, Action<Form>>>();
+        private readonly List<Form> m_Handled = new List<Form>();
+        private readonly List<Exception> m_DialogErrors = new List<Exception>();
+        /// <summary>
+        /// 记下 xdg-open 收到的文件的日志
+        /// </summary>
+        private string m_OpenLog;
+        /// <summary>
         /// 仓库根目录
         /// </summary>
         public static readonly string Root = FindRoot();
@@ -56,6 +66,15 @@ namespace PaperManagerSystemTest.Tests
             GlobalConstants.Password = "PaperDB";
             GlobalConstants.LoginUser = new User("测试员");
 
+            // xdg-open 的替代：只记下要打开的文件
+            string Bin = Path.Combine(Path.GetTempPath(), "paperbin-" + Port);
+            Directory.CreateDirectory(Bin);
+            this.m_OpenLog = Path.Combine(Bin, "opened.log");
+            File.WriteAllText(Path.Combine(Bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + this.m_OpenLog + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(Bin, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            SeedBank.Run();
+
             ManualResetEvent Ready = new ManualResetEvent(false);
             this.m_UiThread = new Thread(delegate ()
             {
@@ -63,7 +82,7 @@ namespace PaperManagerSystemTest.Tests
                 this.m_Host.ShowInTaskbar = false;
                 System.Windows.Forms.Timer Closer = new System.Windows.Forms.Timer();
                 Closer.Interval = 100;
-                Closer.Tick += delegate { this.CloseMessageBoxes(); };
+                Closer.Tick += delegate { this.CloseMessageBoxes(); this.HandleDialogs(); };
                 Closer.Start();
                 this.m_Host.Load += delegate { Ready.Set(); };
                 Application.Run(this.m_Host);
@@ -90,10 +109,58 @@ namespace PaperManagerSystemTest.Tests
             {
                 throw new TimeoutException("UI work did not finish");
             }
+            if (Error == null && this.m_DialogErrors.Count > 0)
+            {
+                Error = this.m_DialogErrors[0];
+            }
+            this.m_DialogErrors.Clear();
             if (Error != null)
             {
                 throw new Exception("UI work failed", Error);
             }
+            if (this.m_Dialogs.Count > 0)
+            {
+                Type Missing = this.m_Dialogs[0].Key;
+                this.m_Dialogs.Clear();
+                throw new Exception("dialog never opened: " + Missing.Name);
+            }
+        }
+
+        /// <summary>
+        /// 下一个打开的 T 类对话框交给 Handler 处理（在界面线程上，对话框已显示）
+        /// </summary>
+        public void OnDialog<T>(Action<T> Handler) where T : Form
+        {
+            this.m_Dialogs.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), delegate (Form f) { Handler((T)f); }));
+        }
+
+        /// <summary>
+        /// 把新显示的对话框交给等待它的处理；处理出错时关闭对话框并记下错误
+        /// </summary>
+        private void HandleDialogs()
+        {
+            foreach (Form f in OpenForms())
+            {
+                if (!f.Visible || this.m_Handled.Contains(f)) continue;
+                int i = this.m_Dialogs.FindIndex(delegate (KeyValuePair<Type, Action<Form>> d) { return d.Key == f.GetType(); });
+                if (i < 0) continue;
+                Action<Form> Handler = this.m_Dialogs[i].Value;
+                this.m_Dialogs.RemoveAt(i);
+                this.m_Handled.Add(f);
+                f.BeginInvoke((MethodInvoker)delegate
+                {
+                    try { Handler(f); }
+                    catch (Exception ex) { this.m_DialogErrors.Add(ex); f.Close(); }
+                });
+            }
+        }
+
+        /// <summary>
+        /// 交给 xdg-open 打开过的文件
+        /// </summary>
+        public List<string> Opened()
+        {
+            return File.Exists(this.m_OpenLog) ? new List<string>(File.ReadAllLines(this.m_OpenLog)) : new List<string>();
         }
 
         /// <summary>
