@@ -34,11 +34,13 @@ case "${1:-}" in
 test)
     install
     build
-    runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+    # 运行器放进测试输出目录，程序的 Application.StartupPath（模板所在处）即为该目录
+    out=tests/PaperManagerSystemTest.Tests/bin/Debug
+    cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
     result=$(mktemp)
     status=0
-    display mono "$runner" tests/PaperManagerSystemTest.Tests/bin/Debug/PaperManagerSystemTest.Tests.dll \
-        -parallel none -noshadow -xml "$result" || status=$?
+    display mono "$out/xunit.console.exe" "$out/PaperManagerSystemTest.Tests.dll" \
+        -parallel none -noappdomain -xml "$result" || status=$?
     python3 - "$result" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")

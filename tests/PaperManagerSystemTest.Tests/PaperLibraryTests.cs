@@ -53,8 +53,8 @@ namespace PaperManagerSystemTest.Tests
         public void BrowsePagesSearchTickAndDelete()
         {
             DataService Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
-            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (ID, COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('L1', 'LB', '试卷库栏目', '', 'LB')");
-            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (ID, COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('L2', 'LB01', '下级栏目', 'LB', 'LB01')");
+            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('LB', '试卷库栏目', '', 'LB')");
+            Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('LB01', '下级栏目', 'LB', 'LB01')");
             SavePapers("LB01", 65);
 
             this.m_Fixture.Ui(delegate

@@ -251,6 +251,13 @@ namespace PaperManagerSystemTest.Tests
 
         public void Dispose()
         {
+            // 程序的对话框用 ShowDialog 打开后不释放；在界面还在时释放并回收，免得退出时才终结
+            this.Ui(delegate
+            {
+                foreach (Form f in this.m_Handled) f.Dispose();
+                GC.Collect();
+            });
+            GC.WaitForPendingFinalizers();
             try { this.m_Server.Kill(); } catch { }
         }
         #endregion

@@ -34,13 +34,13 @@ namespace PaperManagerSystemTest.Tests
         public static void Run()
         {
             DataService Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
-            string Kp = "insert into BIZ_NRM_KNOWLEDGEPOINT (ID, COL_NRM_CODE, COL_NRM_PARENTID, COL_NRM_NAME, COL_NRM_ISKNOWLEDGE, COL_NRM_ORDERNO) values (?, ?, ?, ?, ?, ?)";
-            Insert(Data, Kp, "K1", "000001000001", "", "函数", "否", "000001000001");
-            Insert(Data, Kp, "K2", "000001000001000001", "000001000001", "一次函数", "否", "000001000001000001");
-            Insert(Data, Kp, "K3", "000001000001001", "000001000001", "定义域", "是", "000001000001001");
-            Insert(Data, Kp, "K4", "000001000001002", "000001000001", "值域", "是", "000001000001002");
-            Insert(Data, Kp, "K5", "000001000002", "", "几何", "否", "000001000002");
-            Insert(Data, Kp, "K6", "000001000002001", "000001000002", "勾股定理", "是", "000001000002001");
+            string Kp = "insert into BIZ_NRM_KNOWLEDGEPOINT (COL_NRM_CODE, COL_NRM_PARENTID, COL_NRM_NAME, COL_NRM_ISKNOWLEDGE, COL_NRM_ORDERNO) values (?, ?, ?, ?, ?)";
+            Insert(Data, Kp, "000001000001", "", "函数", "否", "000001000001");
+            Insert(Data, Kp, "000001000001000001", "000001000001", "一次函数", "否", "000001000001000001");
+            Insert(Data, Kp, "000001000001001", "000001000001", "定义域", "是", "000001000001001");
+            Insert(Data, Kp, "000001000001002", "000001000001", "值域", "是", "000001000001002");
+            Insert(Data, Kp, "000001000002", "", "几何", "否", "000001000002");
+            Insert(Data, Kp, "000001000002001", "000001000002", "勾股定理", "是", "000001000002001");
             // 题型：单项选择题 001001000001，填空题 001001000003，简答题 001001000005；难度：容易 001002000001，中等 001002000003
             string Q = "insert into BIZ_NRM_QUESTIONS (COL_NRM_QUESNUM, COL_NRM_CODE, COL_NRM_TYPE, COL_NRM_DIFFICULTY, COL_NRM_KNOWLEDGELIST, COL_NRM_ONEBARNAME, COL_NRM_TWOBARNAME, COL_NRM_RTFCONTENT, COL_NRM_TEXTCONTENT, COL_NRM_ANSWER) values (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
             string[][] Rows = {
@@ -53,7 +53,7 @@ namespace PaperManagerSystemTest.Tests
             {
                 Insert(Data, Q, r[0], r[0], r[1], r[2], r[3], r[4], r[5], Rtf(r[6]), r[6], Rtf(r[7]));
             }
-            Insert(Data, "insert into BIZ_NRM_PAPERCATLOG (ID, COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values (?, ?, ?, ?, ?)", "C1", "01", "期中试卷", "", "01");
+            Insert(Data, "insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values (?, ?, ?, ?)", "01", "期中试卷", "", "01");
         }
     }
 }
