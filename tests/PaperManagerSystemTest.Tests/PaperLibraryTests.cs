@@ -93,6 +93,27 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Single(Numbers(Grid));
                 Assert.Equal("库试卷7", Grid.Rows[0].Cells["PapersName"].Value);
 
+                // 按名称与创建人、按日期范围；无条件时列表不变
+                PaperSearch.Columns.View.RefreshView("试卷1", "", "测试", "", "");
+                Assert.Equal(11, Numbers(Grid).Count);
+                PaperSearch.Columns.View.RefreshView("", "", "", "", "");
+                Assert.Equal(11, Numbers(Grid).Count);
+                PaperSearch.Columns.View.RefreshView("", "", "没有此人", "", "");
+                Assert.Empty(Numbers(Grid));
+                PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "0", "~");
+                Assert.Single(Numbers(Grid));
+                PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "~", "~~");
+                Assert.Empty(Numbers(Grid));
+
+                // 双击打开试卷：存的 .doc 写到程序旁边交给 xdg-open
+                PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "", "");
+                Grid.Rows[0].Selected = true;
+                TestUtil.Call(View, "dgvInfo_MouseDoubleClick", Grid, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                string Opened = View.FileAndNumDic[Grid.Rows[0].Cells["PapersNumber"].Value.ToString()];
+                Assert.Equal("{\\rtf1 paper}", File.ReadAllText(Opened));
+                System.Threading.Thread.Sleep(500);
+                Assert.Contains(Opened, this.m_Fixture.Opened());
+
                 // 勾选与删除
                 Grid.Rows[0].Cells["CHOOCE"].Value = true;
                 Assert.Equal(new List<string> { Grid.Rows[0].Cells["PapersNumber"].Value.ToString() }, View.GetSelectPaperNum());
