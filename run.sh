@@ -36,7 +36,8 @@ test)
     build
     # 运行器放进测试输出目录，程序的 Application.StartupPath（模板所在处）即为该目录
     out=tests/PaperManagerSystemTest.Tests/bin/Debug
-    cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
+    packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+    cp "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
     result=$(mktemp)
     status=0
     display mono "$out/xunit.console.exe" "$out/PaperManagerSystemTest.Tests.dll" \
