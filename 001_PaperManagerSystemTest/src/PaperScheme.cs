@@ -13,43 +13,91 @@ namespace PaperManagerSystemTest
     {
         private static DataService s_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
 
+        #region 私有字段
+        private string m_PaperHeader;
+        private string m_OneName;
+        private string m_TwoName;
+        private string m_PrimaryTitle;
+        private string m_SecondaryTitle;
+        private string m_TestTime;
+        private string m_CreateTime;
+        private string m_Score;
+        private string m_TemplateType;
+        #endregion
+
         #region 属性
         /// <summary>
         /// 方案名称（试卷标题）
         /// </summary>
-        public string PaperHeader { get; set; }
+        public string PaperHeader
+        {
+            get { return m_PaperHeader; }
+            set { m_PaperHeader = value; }
+        }
         /// <summary>
         /// 试卷标题
         /// </summary>
-        public string OneName { get; set; }
+        public string OneName
+        {
+            get { return m_OneName; }
+            set { m_OneName = value; }
+        }
         /// <summary>
         /// 副标题
         /// </summary>
-        public string TwoName { get; set; }
+        public string TwoName
+        {
+            get { return m_TwoName; }
+            set { m_TwoName = value; }
+        }
         /// <summary>
         /// 一级编号
         /// </summary>
-        public string PrimaryTitle { get; set; }
+        public string PrimaryTitle
+        {
+            get { return m_PrimaryTitle; }
+            set { m_PrimaryTitle = value; }
+        }
         /// <summary>
         /// 二级编号
         /// </summary>
-        public string SecondaryTitle { get; set; }
+        public string SecondaryTitle
+        {
+            get { return m_SecondaryTitle; }
+            set { m_SecondaryTitle = value; }
+        }
         /// <summary>
         /// 考试时间
         /// </summary>
-        public string TestTime { get; set; }
+        public string TestTime
+        {
+            get { return m_TestTime; }
+            set { m_TestTime = value; }
+        }
         /// <summary>
         /// 创建时间
         /// </summary>
-        public string CreateTime { get; set; }
+        public string CreateTime
+        {
+            get { return m_CreateTime; }
+            set { m_CreateTime = value; }
+        }
         /// <summary>
         /// 试卷总分
         /// </summary>
-        public string Score { get; set; }
+        public string Score
+        {
+            get { return m_Score; }
+            set { m_Score = value; }
+        }
         /// <summary>
         /// 试卷模板
         /// </summary>
-        public string TemplateType { get; set; }
+        public string TemplateType
+        {
+            get { return m_TemplateType; }
+            set { m_TemplateType = value; }
+        }
         #endregion
 
         #region 方法

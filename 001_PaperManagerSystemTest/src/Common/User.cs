@@ -22,16 +22,6 @@ namespace Common
         }
         #endregion
 
-        #region 属性
-        /// <summary>
-        /// 用户名
-        /// </summary>
-        public string UserName
-        {
-            get { return this.m_UserName; }
-        }
-        #endregion
-
         #region 方法
         /// <summary>
         /// 返回用户名
