@@ -1686,7 +1686,7 @@ namespace PaperManagerSystemTest
                 else
                 {
                     string Type = this.DgvQuesList["Type", e.RowIndex].Value.ToString();
-                    string Diff = this.DgvQuesList["DLevel", e.RowIndex].Value.ToString();
+                    string Diff = this.DgvQuesList["Dlevel", e.RowIndex].Value.ToString();
                     object idcount = this.h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(idq) + "'");
 
                     if (idcount != null)

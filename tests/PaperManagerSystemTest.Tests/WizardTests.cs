@@ -422,7 +422,7 @@ namespace PaperManagerSystemTest.Tests
 
                 // 预览与上一题、下一题
                 RichTextBox Look = F<RichTextBox>(f, "rtBoxLook");
-                TestUtil.Call(f, "QuesLook", 0);
+                TestUtil.Call(f, "DgvQuesList_CellClick", Grid, new DataGridViewCellEventArgs(0, 0));
                 Assert.Contains("y=2x+1", Look.Text);
                 TestUtil.Call(f, "button7_Click", null, EventArgs.Empty);
                 Assert.Contains("y=x*x", Look.Text);
