@@ -1,6 +1,7 @@
 // 替身说明：SQL Server 替身的存储部分，用 SQLite 文件代替 SQL Server 的数据库。
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -53,6 +54,11 @@ namespace SqlServerStandIn
         private readonly SqliteConnection connection;
         private readonly object gate = new object();
 
+        /// <summary>
+        /// 各表中声明为 datetime 的列名
+        /// </summary>
+        private readonly HashSet<string> dateColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         #endregion
 
         #region 构造
@@ -62,8 +68,10 @@ namespace SqlServerStandIn
         /// </summary>
         public SqliteStore(string path)
         {
+            SqliteFunction.RegisterFunction(typeof(SqlDateFunction));
             this.connection = new SqliteConnection("Data Source=" + path + ";Version=3");
             this.connection.Open();
+            this.FindDateColumns();
         }
 
         #endregion
@@ -82,6 +90,31 @@ namespace SqlServerStandIn
                     this.Execute(part, new List<KeyValuePair<string, object>>());
                 }
             }
+            this.FindDateColumns();
+        }
+
+        /// <summary>
+        /// 记下声明为 datetime 的列，并为每列建插入触发器：写入的文字如 SQL Server 那样转成日期，
+        /// 存成能按文字比较先后的 yyyy-MM-dd HH:mm:ss.fff
+        /// </summary>
+        private void FindDateColumns()
+        {
+            List<string> tables = new List<string>();
+            foreach (object[] row in this.Execute("select name from sqlite_master where type = 'table'", new List<KeyValuePair<string, object>>()).Sets[0].Rows)
+            {
+                tables.Add((string)row[0]);
+            }
+            foreach (string table in tables)
+            {
+                foreach (object[] column in this.Execute("pragma table_info([" + table + "])", new List<KeyValuePair<string, object>>()).Sets[0].Rows)
+                {
+                    string name = (string)column[1];
+                    if (!string.Equals((string)column[2], "datetime", StringComparison.OrdinalIgnoreCase)) continue;
+                    this.dateColumns.Add(name);
+                    this.Execute("create trigger if not exists [" + table + "_" + name + "_date] after insert on [" + table + "] begin update [" + table
+                        + "] set [" + name + "] = SQLDATE(NEW.[" + name + "]) where rowid = NEW.rowid; end", new List<KeyValuePair<string, object>>());
+                }
+            }
         }
 
         /// <summary>
@@ -89,7 +122,7 @@ namespace SqlServerStandIn
         /// </summary>
         public BatchResult Execute(string tsql, List<KeyValuePair<string, object>> parameters)
         {
-            string sql = TSqlRewriter.Rewrite(tsql);
+            string sql = TSqlRewriter.Rewrite(tsql, this.dateColumns);
             BatchResult result = new BatchResult();
             lock (this.gate)
             {
@@ -144,5 +177,28 @@ namespace SqlServerStandIn
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// SQLDATE(文字)：按 SQL Server 把文字转成 datetime 的规则读日期（月/日/年，年在前时为年/月/日，
+    /// 可带时间与 AM/PM），返回 yyyy-MM-dd HH:mm:ss；读不懂时报转换错误
+    /// </summary>
+    [SqliteFunction(Name = "SQLDATE", Arguments = 1, FuncType = FunctionType.Scalar)]
+    internal class SqlDateFunction : SqliteFunction
+    {
+        private static readonly Regex DatePattern = new Regex(
+            @"^\s*(\d{1,4})[-/.](\d{1,2})[-/.](\d{1,4})(?:\s+(\d{1,2}):(\d{1,2})(?::(\d{1,2}))?\s*([AP]M)?)?\s*$", RegexOptions.IgnoreCase);
+
+        public override object Invoke(object[] args)
+        {
+            if (args[0] == null || args[0] is DBNull) return DBNull.Value;
+            Match m = DatePattern.Match(Convert.ToString(args[0], CultureInfo.InvariantCulture));
+            if (!m.Success) throw new FormatException("Conversion failed when converting date and/or time from character string.");
+            Func<int, int> part = delegate (int i) { return m.Groups[i].Success ? int.Parse(m.Groups[i].Value) : 0; };
+            bool yearFirst = m.Groups[1].Value.Length > 2;
+            int hour = m.Groups[7].Success ? part(4) % 12 + (m.Groups[7].Value.ToUpperInvariant() == "PM" ? 12 : 0) : part(4);
+            DateTime date = new DateTime(yearFirst ? part(1) : part(3), yearFirst ? part(2) : part(1), yearFirst ? part(3) : part(2), hour, part(5), part(6));
+            return date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
     }
 }

@@ -6,7 +6,8 @@ namespace SqlServerStandIn
 {
     /// <summary>
     /// 把 T-SQL 改写成 SQLite 的写法：len()、isnull()、字符串间的 +、
-    /// 任意嵌套层次的 SELECT TOP n、newid()。其余原样保留（SQLite 本来就认 [COUNT] 这类写法）。
+    /// 任意嵌套层次的 SELECT TOP n、newid()、datetime 列与文字的 between 比较。
+    /// 其余原样保留（SQLite 本来就认 [COUNT] 这类写法）。
     /// </summary>
     internal static class TSqlRewriter
     {
@@ -115,9 +116,9 @@ namespace SqlServerStandIn
             "(lower(hex(randomblob(4))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(2))||'-'||hex(randomblob(6))))";
 
         /// <summary>
-        /// 改写一段 T-SQL（可含多条以分号分隔的语句）
+        /// 改写一段 T-SQL（可含多条以分号分隔的语句）；dateColumns 为声明为 datetime 的列名
         /// </summary>
-        public static string Rewrite(string sql)
+        public static string Rewrite(string sql, ICollection<string> dateColumns)
         {
             List<Token> tokens = Tokenize(sql);
             StringBuilder output = new StringBuilder();
@@ -141,6 +142,14 @@ namespace SqlServerStandIn
                     if (parenthesized) at = NextSolid(tokens, at + 1);
                     output.Append(token.Value);
                     i = at;
+                }
+                else if (token.Kind == Kind.Word && dateColumns.Contains(token.Value) && Is(tokens, next, "between"))
+                {
+                    // datetime 列 between a and b：两端如 SQL Server 那样转成日期再比较
+                    int low = NextSolid(tokens, next + 1);
+                    int high = NextSolid(tokens, NextSolid(tokens, low + 1) + 1);
+                    output.Append(token.Value + " between SQLDATE(" + tokens[low].Value + ") and SQLDATE(" + tokens[high].Value + ")");
+                    i = high;
                 }
                 else if (token.Kind == Kind.Word && (word == "len" || word == "isnull") && Is(tokens, next, "("))
                 {

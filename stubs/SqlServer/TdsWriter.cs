@@ -15,7 +15,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// 结果列发给客户端时的类型
         /// </summary>
-        private enum ColumnKind { Int, BigInt, Float, Text, Binary }
+        private enum ColumnKind { Int, BigInt, Float, DateTime, Text, Binary }
 
         #endregion
 
@@ -144,7 +144,7 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// 结果集：COLMETADATA 加各行 ROW。整数为 int（超出范围才用 bigint），
-        /// 实数为 float，字节为 varbinary(max)，其余为 nvarchar(max)
+        /// 实数为 float，日期为 datetime，字节为 varbinary(max)，其余为 nvarchar(max)
         /// </summary>
         public void WriteResultSet(ResultSet set)
         {
@@ -166,6 +166,7 @@ namespace SqlServerStandIn
                     case ColumnKind.Int: this.WriteByte(0x26); this.WriteByte(4); break;
                     case ColumnKind.BigInt: this.WriteByte(0x26); this.WriteByte(8); break;
                     case ColumnKind.Float: this.WriteByte(0x6D); this.WriteByte(8); break;
+                    case ColumnKind.DateTime: this.WriteByte(0x6F); this.WriteByte(8); break;
                     case ColumnKind.Binary: this.WriteByte(0xA5); this.WriteShort(0xFFFF); break;
                     default: this.WriteByte(0xE7); this.WriteShort(0xFFFF); this.WriteBytes(Collation); break;
                 }
@@ -202,6 +203,14 @@ namespace SqlServerStandIn
                 case ColumnKind.Float:
                     this.WriteByte(isNull ? 0 : 8);
                     if (!isNull) this.writer.Write(Convert.ToDouble(value));
+                    break;
+                case ColumnKind.DateTime:
+                    // 自 1900-01-01 起的天数，加当天的 1/300 秒数
+                    this.WriteByte(isNull ? 0 : 8);
+                    if (isNull) break;
+                    TimeSpan since = (DateTime)value - new DateTime(1900, 1, 1);
+                    this.WriteInt(since.Days);
+                    this.WriteInt((int)Math.Round((since - TimeSpan.FromDays(since.Days)).Ticks * 300.0 / TimeSpan.TicksPerSecond));
                     break;
                 default:
                     if (isNull)
@@ -242,6 +251,7 @@ namespace SqlServerStandIn
                     current = number < int.MinValue || number > int.MaxValue ? ColumnKind.BigInt : ColumnKind.Int;
                 }
                 else if (value is double || value is float || value is decimal) current = ColumnKind.Float;
+                else if (value is DateTime) current = ColumnKind.DateTime;
                 else current = ColumnKind.Text;
 
                 if (kind == null) kind = current;

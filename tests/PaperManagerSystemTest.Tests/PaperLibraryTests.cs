@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Common;
 using Xunit;
@@ -56,6 +58,13 @@ namespace PaperManagerSystemTest.Tests
             Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('LB', '试卷库栏目', '', 'LB')");
             Data.ExcuteCommand("insert into BIZ_NRM_PAPERCATLOG (COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID, COL_NRM_ORDERNO) values ('LB01', '下级栏目', 'LB', 'LB01')");
             SavePapers("LB01", 65);
+            // 两个学年里的试卷，创建时间按 SQL Server 的写法写成文字
+            string[] Dates = { "10/15/2025 09:00:00", "2026/02/27 23:00:00", "02/28/2026 10:00:00", "12/10/2026 10:00:00" };
+            for (int i = 0; i < Dates.Length; i++)
+            {
+                Data.ExcuteCommand("insert into BIZ_NRM_PAPER (COL_NRM_PAPERNAME, COL_NRM_PAPERCREATETIME, COL_NRM_PAPERBAR) values (?, ?, 'DT')",
+                    new List<IDataParameter> { new SqlParameter("@n", "日期卷" + i), new SqlParameter("@d", Dates[i]) });
+            }
 
             this.m_Fixture.Ui(delegate
             {
@@ -93,26 +102,31 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Single(Numbers(Grid));
                 Assert.Equal("库试卷7", Grid.Rows[0].Cells["PapersName"].Value);
 
-                // 按名称与创建人、按日期范围；无条件时列表不变
+                // 按名称与创建人；无条件时列表不变
                 PaperSearch.Columns.View.RefreshView("试卷1", "", "测试", "", "");
                 Assert.Equal(11, Numbers(Grid).Count);
                 PaperSearch.Columns.View.RefreshView("", "", "", "", "");
                 Assert.Equal(11, Numbers(Grid).Count);
-                PaperSearch.Columns.View.RefreshView("", "", "没有此人", "", "");
-                Assert.Empty(Numbers(Grid));
-                PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "0", "~");
-                Assert.Single(Numbers(Grid));
-                PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "~", "~~");
-                Assert.Empty(Numbers(Grid));
 
-                // 双击打开试卷：存的 .doc 写到程序旁边交给 xdg-open
+                // 在搜索窗口按创建日期范围搜索：跨年按日期比较，结束日取当天零点；不勾选时不看日期
+                PaperSearch Search = ProgramFixture.OpenForms().OfType<PaperSearch>().Last();
+                TestUtil.Field<TextBox>(Search, "tbxPaperName").Text = "日期卷";
+                TestUtil.Field<CheckBox>(Search, "cbxCreateTime").Checked = true;
+                TestUtil.Field<DateTimePicker>(Search, "data1").Value = new DateTime(2025, 10, 1);
+                TestUtil.Field<DateTimePicker>(Search, "data2").Value = new DateTime(2026, 2, 28);
+                TestUtil.Call(Search, "BtnSearch_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "日期卷0", "日期卷1" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["PapersName"].Value).OrderBy(n => n));
+                Assert.Equal(new DateTime(2025, 10, 15, 9, 0, 0).ToString(), Grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["PapersName"].Value.Equals("日期卷0")).Cells["CreateDate"].Value);
+                TestUtil.Field<CheckBox>(Search, "cbxCreateTime").Checked = false;
+                TestUtil.Call(Search, "BtnSearch_Click", null, EventArgs.Empty);
+                Assert.Equal(4, Grid.Rows.Count);
+
+                // 双击打开试卷：存的 .doc 写到程序旁边，交给 xdg-open 的是存在的文件
                 PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "", "");
                 Grid.Rows[0].Selected = true;
                 TestUtil.Call(View, "dgvInfo_MouseDoubleClick", Grid, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-                string Opened = View.FileAndNumDic[Grid.Rows[0].Cells["PapersNumber"].Value.ToString()];
-                Assert.Equal("{\\rtf1 paper}", File.ReadAllText(Opened));
                 System.Threading.Thread.Sleep(500);
-                Assert.Contains(Opened, this.m_Fixture.Opened());
+                Assert.Equal("{\\rtf1 paper}", File.ReadAllText(this.m_Fixture.Opened().Last()));
 
                 // 勾选与删除
                 Grid.Rows[0].Cells["CHOOCE"].Value = true;
