@@ -79,7 +79,7 @@ namespace FarPoint.Win.Spread
         }
 
         /// <summary>
-        /// 列数；增加时在右边补空列，减少时删去右边的列
+        /// 列数；增加时在右边补空列
         /// </summary>
         public int ColumnCount
         {
@@ -98,21 +98,12 @@ namespace FarPoint.Win.Spread
                         rowCells.Add(new Cell(this));
                     }
                 }
-                while (this.m_ColumnList.Count > value)
-                {
-                    int last = this.m_ColumnList.Count - 1;
-                    this.m_ColumnList.RemoveAt(last);
-                    foreach (List<Cell> rowCells in this.m_RowCells)
-                    {
-                        rowCells.RemoveAt(last);
-                    }
-                }
                 this.NotifyChanged(true);
             }
         }
 
         /// <summary>
-        /// 行数；增加时在下边补空行，减少时删去下边的行
+        /// 行数；增加时在下边补空行
         /// </summary>
         public int RowCount
         {
@@ -126,11 +117,6 @@ namespace FarPoint.Win.Spread
                 if (value > this.m_RowCells.Count)
                 {
                     this.InsertRows(this.m_RowCells.Count, value - this.m_RowCells.Count);
-                }
-                else if (value < this.m_RowCells.Count)
-                {
-                    this.m_RowCells.RemoveRange(value, this.m_RowCells.Count - value);
-                    this.NotifyChanged(true);
                 }
             }
         }
@@ -193,7 +179,7 @@ namespace FarPoint.Win.Spread
         {
             this.m_RowCells.Clear();
             this.m_ColumnList.Clear();
-            this.m_ColumnHeader = new SheetColumnHeader(this);
+            this.m_ColumnHeader = new SheetColumnHeader();
             this.m_RowHeader = new SheetRowHeader(this);
             this.m_SheetName = string.Empty;
             this.m_ReferenceStyle = Model.ReferenceStyle.A1;
@@ -290,18 +276,7 @@ namespace FarPoint.Win.Spread
     public class SheetColumnHeader
     {
         #region 字段
-        private readonly SheetView m_Sheet;
         private HeaderAutoText m_AutoText = HeaderAutoText.Blank;
-        #endregion
-
-        #region 构造
-        /// <summary>
-        /// 由所属的表构造
-        /// </summary>
-        internal SheetColumnHeader(SheetView sheet)
-        {
-            this.m_Sheet = sheet;
-        }
         #endregion
 
         #region 属性

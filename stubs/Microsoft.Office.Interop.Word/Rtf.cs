@@ -438,7 +438,6 @@ namespace Microsoft.Office.Interop.Word
         /// </summary>
         private void ReadHexEscape()
         {
-            string s = this.m_Source;
             if (this.m_MonoWriter)
             {
                 // 取最长且合理的十六进制数：4 位须不小于 0x1000，3 位须不小于 0x100，2 位须不小于 0x80

@@ -16,7 +16,7 @@ namespace SqlServerStandIn
         #region 入口
 
         /// <summary>
-        /// 用法：SqlServerStandIn.exe --db 文件 [--port 端口] [--schema 脚本路径]
+        /// 用法：SqlServerStandIn.exe --db 文件 --schema 脚本路径 [--port 端口]
         /// </summary>
         private static int Main(string[] args)
         {
@@ -32,14 +32,10 @@ namespace SqlServerStandIn
                     case "--schema": schemaPath = args[i + 1]; break;
                 }
             }
-            if (dbPath == null)
+            if (dbPath == null || schemaPath == null)
             {
-                Console.Error.WriteLine("usage: mono SqlServerStandIn.exe --db FILE [--port N] [--schema PATH]");
+                Console.Error.WriteLine("usage: mono SqlServerStandIn.exe --db FILE --schema PATH [--port N]");
                 return 2;
-            }
-            if (schemaPath == null)
-            {
-                schemaPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_PaperManagerSystemTest/sql/schema.sql");
             }
 
             // 新文件先经由本服务自己的改写路径跑一遍建库脚本

@@ -133,13 +133,10 @@ namespace SqlServerStandIn
                 int next = NextSolid(tokens, i + 1);
                 if (token.Kind == Kind.Word && word == "select" && Is(tokens, next, "top"))
                 {
-                    // SELECT TOP n 或 SELECT TOP (n)：去掉 TOP，记下本层的 LIMIT n
+                    // SELECT TOP n：去掉 TOP，记下本层的 LIMIT n
                     int at = NextSolid(tokens, next + 1);
-                    bool parenthesized = Is(tokens, at, "(");
-                    if (parenthesized) at = NextSolid(tokens, at + 1);
                     limits.Pop();
                     limits.Push(tokens[at].Value);
-                    if (parenthesized) at = NextSolid(tokens, at + 1);
                     output.Append(token.Value);
                     i = at;
                 }

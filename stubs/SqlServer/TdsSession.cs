@@ -300,46 +300,6 @@ namespace SqlServerStandIn
             byte type = reader.ReadByte();
             switch (type)
             {
-                case 0x26: // INTN
-                case 0x68: // BITN
-                case 0x6D: // FLTN
-                case 0x6E: // MONEYN
-                case 0x6F: // DATETIMN
-                case 0x24: // GUID
-                    {
-                        reader.ReadByte();
-                        int length = reader.ReadByte();
-                        if (length == 0) return DBNull.Value;
-                        byte[] data = reader.ReadBytes(length);
-                        return FixedValue(type, data);
-                    }
-                case 0x6A: // DECIMALN
-                case 0x6C: // NUMERICN
-                    {
-                        reader.ReadByte();
-                        reader.ReadByte();
-                        int scale = reader.ReadByte();
-                        int length = reader.ReadByte();
-                        if (length == 0) return DBNull.Value;
-                        bool positive = reader.ReadByte() == 1;
-                        byte[] data = new byte[16];
-                        reader.ReadBytes(length - 1).CopyTo(data, 0);
-                        decimal value = new decimal(BitConverter.ToInt32(data, 0), BitConverter.ToInt32(data, 4), BitConverter.ToInt32(data, 8), !positive, (byte)scale);
-                        return (double)value;
-                    }
-                case 0x28: // DATEN
-                case 0x2A: // DATETIME2N
-                    {
-                        int scale = type == 0x2A ? reader.ReadByte() : 0;
-                        int length = reader.ReadByte();
-                        if (length == 0) return DBNull.Value;
-                        byte[] data = reader.ReadBytes(length);
-                        int days = data[length - 3] | (data[length - 2] << 8) | (data[length - 1] << 16);
-                        long time = 0;
-                        for (int i = length - 4; i >= 0; i--) time = (time << 8) | data[i];
-                        for (int i = scale; i < 7; i++) time *= 10;
-                        return FormatDate(new DateTime(1, 1, 1).AddDays(days).AddTicks(time));
-                    }
                 case 0xE7: // NVARCHAR
                 case 0xEF: // NCHAR
                 case 0xA7: // BIGVARCHAR
@@ -411,43 +371,6 @@ namespace SqlServerStandIn
                 default:
                     return data;
             }
-        }
-
-        /// <summary>
-        /// 定长类型的值：整数、位、浮点、金额、datetime、GUID
-        /// </summary>
-        private static object FixedValue(byte type, byte[] data)
-        {
-            switch (type)
-            {
-                case 0x26:
-                    return data.Length == 8 ? BitConverter.ToInt64(data, 0)
-                        : data.Length == 4 ? BitConverter.ToInt32(data, 0)
-                        : data.Length == 2 ? BitConverter.ToInt16(data, 0) : (long)data[0];
-                case 0x68:
-                    return (long)data[0];
-                case 0x6D:
-                    return data.Length == 8 ? BitConverter.ToDouble(data, 0) : BitConverter.ToSingle(data, 0);
-                case 0x6E:
-                    return data.Length == 4 ? BitConverter.ToInt32(data, 0) / 10000.0
-                        : (((long)BitConverter.ToInt32(data, 0) << 32) | BitConverter.ToUInt32(data, 4)) / 10000.0;
-                case 0x6F:
-                    if (data.Length == 4)
-                    {
-                        return FormatDate(new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(data, 0)).AddMinutes(BitConverter.ToUInt16(data, 2)));
-                    }
-                    return FormatDate(new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(data, 0)).AddMilliseconds(BitConverter.ToUInt32(data, 4) * 10.0 / 3.0));
-                default:
-                    return new Guid(data).ToString();
-            }
-        }
-
-        /// <summary>
-        /// 日期存成 SQL Server 默认转换成字符串时的样式
-        /// </summary>
-        private static string FormatDate(DateTime value)
-        {
-            return value.ToString("yyyy-MM-dd HH:mm:ss.fff");
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// 结果列发给客户端时的类型
         /// </summary>
-        private enum ColumnKind { Int, BigInt, Float, DateTime, Text, Binary }
+        private enum ColumnKind { Int, BigInt, DateTime, Text, Binary }
 
         #endregion
 
@@ -144,7 +144,7 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// 结果集：COLMETADATA 加各行 ROW。整数为 int（超出范围才用 bigint），
-        /// 实数为 float，日期为 datetime，字节为 varbinary(max)，其余为 nvarchar(max)
+        /// 日期为 datetime，字节为 varbinary(max)，其余为 nvarchar(max)
         /// </summary>
         public void WriteResultSet(ResultSet set)
         {
@@ -165,7 +165,6 @@ namespace SqlServerStandIn
                 {
                     case ColumnKind.Int: this.WriteByte(0x26); this.WriteByte(4); break;
                     case ColumnKind.BigInt: this.WriteByte(0x26); this.WriteByte(8); break;
-                    case ColumnKind.Float: this.WriteByte(0x6D); this.WriteByte(8); break;
                     case ColumnKind.DateTime: this.WriteByte(0x6F); this.WriteByte(8); break;
                     case ColumnKind.Binary: this.WriteByte(0xA5); this.WriteShort(0xFFFF); break;
                     default: this.WriteByte(0xE7); this.WriteShort(0xFFFF); this.WriteBytes(Collation); break;
@@ -199,10 +198,6 @@ namespace SqlServerStandIn
                 case ColumnKind.BigInt:
                     this.WriteByte(isNull ? 0 : 8);
                     if (!isNull) this.writer.Write(Convert.ToInt64(value));
-                    break;
-                case ColumnKind.Float:
-                    this.WriteByte(isNull ? 0 : 8);
-                    if (!isNull) this.writer.Write(Convert.ToDouble(value));
                     break;
                 case ColumnKind.DateTime:
                     // 自 1900-01-01 起的天数，加当天的 1/300 秒数
@@ -250,7 +245,6 @@ namespace SqlServerStandIn
                     long number = Convert.ToInt64(value);
                     current = number < int.MinValue || number > int.MaxValue ? ColumnKind.BigInt : ColumnKind.Int;
                 }
-                else if (value is double || value is float || value is decimal) current = ColumnKind.Float;
                 else if (value is DateTime) current = ColumnKind.DateTime;
                 else current = ColumnKind.Text;
 
@@ -266,7 +260,6 @@ namespace SqlServerStandIn
             string declared = set.DeclaredTypes[column].ToLowerInvariant();
             if (declared.Contains("image") || declared.Contains("binary") || declared.Contains("blob")) return ColumnKind.Binary;
             if (declared.Contains("int")) return ColumnKind.Int;
-            if (declared.Contains("float") || declared.Contains("real") || declared.Contains("double")) return ColumnKind.Float;
             return ColumnKind.Text;
         }
 
