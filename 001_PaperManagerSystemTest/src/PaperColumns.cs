@@ -58,8 +58,18 @@ namespace PaperManagerSystemTest
         private void PaperColumns_Load(object sender, EventArgs e)
         {
             this.tvColumns.Nodes.Clear();
+            LoadColumns(this.tvColumns, this.dataService);
+        }
+
+        /// <summary>
+        /// 按试卷目录表在树中生成栏目节点，Tag为栏目编号；上级编号不是任何栏目的为顶层节点（保存试卷时也用）
+        /// </summary>
+        /// <param name="Tree">目录树</param>
+        /// <param name="Data">数据服务</param>
+        internal static void LoadColumns(TreeView Tree, DataService Data)
+        {
             Dictionary<string, TreeNode> Nodes = new Dictionary<string, TreeNode>();
-            DataTable dt = this.dataService.GetDataTable("select COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
+            DataTable dt = Data.GetDataTable("select COL_NRM_CODE, COL_NRM_NAME, COL_NRM_PARENTID from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
             foreach (DataRow dr in dt.Rows)
             {
                 TreeNode node = new TreeNode(dr["COL_NRM_NAME"].ToString());
@@ -76,10 +86,10 @@ namespace PaperManagerSystemTest
                 }
                 else
                 {
-                    this.tvColumns.Nodes.Add(node);
+                    Tree.Nodes.Add(node);
                 }
             }
-            this.tvColumns.ExpandAll();
+            Tree.ExpandAll();
         }
 
         /// <summary>

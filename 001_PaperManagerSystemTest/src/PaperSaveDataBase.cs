@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using Common;
 
@@ -148,29 +146,7 @@ namespace PaperManagerSystemTest
         private void PaperSaveDataBase_Load(object sender, EventArgs e)
         {
             this.tbxPaperName.Text = this.Paper.PaperName;
-            DataTable dt = this.s_Data.GetDataTable("select COL_NRM_CODE,COL_NRM_NAME,COL_NRM_PARENTID from BIZ_NRM_PAPERCATLOG order by COL_NRM_ORDERNO");
-            // Nodes are keyed by code. A row whose parent code names no catalogue is a top node.
-            Dictionary<string, TreeNode> NodeDic = new Dictionary<string, TreeNode>();
-            foreach (DataRow dr in dt.Rows)
-            {
-                TreeNode node = new TreeNode(dr["COL_NRM_NAME"].ToString());
-                node.Tag = dr["COL_NRM_CODE"].ToString();
-                NodeDic[node.Tag.ToString()] = node;
-            }
-            foreach (DataRow dr in dt.Rows)
-            {
-                TreeNode node = NodeDic[dr["COL_NRM_CODE"].ToString()];
-                string ParentCode = dr["COL_NRM_PARENTID"].ToString();
-                if (NodeDic.ContainsKey(ParentCode))
-                {
-                    NodeDic[ParentCode].Nodes.Add(node);
-                }
-                else
-                {
-                    this.TvCatlog.Nodes.Add(node);
-                }
-            }
-            this.TvCatlog.ExpandAll();
+            PaperColumns.LoadColumns(this.TvCatlog, this.s_Data);
         }
 
         /// <summary>
