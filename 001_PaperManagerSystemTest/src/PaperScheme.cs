@@ -11,9 +11,11 @@ namespace PaperManagerSystemTest
     /// </summary>
     public class PaperScheme
     {
-        private static DataService s_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
-
         #region 私有字段
+        /// <summary>
+        /// 读写方案表的数据服务
+        /// </summary>
+        private static DataService s_Data = new DataService(GlobalConstants.ServerName, GlobalConstants.DBaseName, GlobalConstants.UserName, GlobalConstants.Password);
         private string m_PaperHeader;
         private string m_OneName;
         private string m_TwoName;
