@@ -609,7 +609,7 @@ namespace PaperManagerSystemTest
                         MessageBox.Show("请输入整数考试用时！");
                     }
                 }
-                if (this.lbxSelectQues.Items.Count == 0)
+                if (this.lbxCheckQuesType.Items.Count == 0)
                 {
                     MessageBox.Show("没选择题型！");
                 }

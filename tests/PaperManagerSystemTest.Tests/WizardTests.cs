@@ -263,7 +263,10 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Equal("每题10分", Item.SubItems[2].Text);
                 Assert.Equal("每题10分", Data().ExcuteScalar("select COL_NRM_DESCRIPTION from BIZ_NRM_DICTIONARY where COL_NRM_NAME = '简答题'"));
 
-                // 分数不是整数：提示并停在第一页
+                // 缺总分只提示总分；分数不是整数：提示并停在第一页
+                F<TextBox>(f, "tbxScore").Text = "";
+                Next(f);
+                Assert.Equal(new List<string> { "未输入试卷总分！" }, this.m_Fixture.TakeMessages());
                 F<TextBox>(f, "tbxScore").Text = "99.5";
                 Next(f);
                 Assert.Contains("请输入整数分数！", this.m_Fixture.TakeMessages());
