@@ -271,7 +271,7 @@ namespace PaperManagerSystemTest
             // The groups built above are placed inside these parentheses and combined with "and"
             // with the type and difficulty conditions.
             Sql.Append(" COL_NRM_KNOWLEDGELIST know from BIZ_NRM_QUESTIONS where (");
-            Sql.Append(know.ToString());
+            Sql.Append(know.Length > 0 ? know.ToString() : "1 = 1");
             Sql.Append(" ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + EscapeSql(QuesType) + "')");
             Sql.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + EscapeSql(QuesDiff) + "')");
             table = c_Data.GetDataTable(Sql.ToString());

@@ -1576,8 +1576,8 @@ namespace PaperManagerSystemTest
             }
 
             // Every condition row is joined with " and ", whatever relation it carries. With no
-            // rows the string is empty and the WHERE clause starts with "( )".
-            string s = string.Join(" and ", RelationCollection.ToArray());
+            // rows the condition is "1 = 1", so only type and difficulty select.
+            string s = RelationCollection.Count > 0 ? string.Join(" and ", RelationCollection.ToArray()) : "1 = 1";
             //查询试题
             StringBuilder InitValue = new StringBuilder();
             InitValue.Append("select COL_NRM_QUESNUM code,");

@@ -435,6 +435,8 @@ namespace PaperManagerSystemTest.Tests
                 // 按题型、难度、知识点查询
                 F<ComboBox>(f, "cbxQuesType").SelectedItem = "单项选择题";
                 F<ComboBox>(f, "cbxDiffLevel").SelectedItem = "容易";
+                TestUtil.Call(f, "button1_Click_1", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Q001", "Q002", "Q003" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
                 DataGridView Cond = F<DataGridView>(f, "dgvConfigKnowPoint");
                 Cond.Rows.Add(1);
                 Cond.Rows[0].Cells["col_RelShip"].Value = "包含";
@@ -520,12 +522,14 @@ namespace PaperManagerSystemTest.Tests
                     {
                         F<ComboBox>(c, "cbxSelectQuesType").SelectedItem = "单项选择题";
                         F<ComboBox>(c, "cbxDiffLevel").SelectedItem = "容易";
+                        DataGridView Found = F<DataGridView>(c, "dgvQuesList");
+                        F<Button>(c, "BtnSearch").PerformClick();
+                        Assert.Equal(new[] { "Q001", "Q002", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
                         DataGridView Cond = F<DataGridView>(c, "dataGridView1");
                         Cond.Rows.Add(1);
                         Cond.Rows[0].Cells[0].Value = "包含";
                         Cond.Rows[0].Cells[1].Value = "定义域";
                         F<Button>(c, "BtnSearch").PerformClick();
-                        DataGridView Found = F<DataGridView>(c, "dgvQuesList");
                         Assert.Equal(new[] { "Q001", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
                         Found.Rows[1].Selected = true;
                         F<Button>(c, "button1").PerformClick();
