@@ -1626,7 +1626,7 @@ namespace PaperManagerSystemTest
 
             QuestionCount = QuestionCount + 1;
             //利用StringBuilder拼接题目编号
-            if (QuestionCodeList.ToString().Contains(QuestionID))
+            if (QuestionCodeList.ToString().Contains("'" + QuestionID + "'"))
             {
                 MessageBox.Show("您已经添加过此试题，请重新选择！");
             }

@@ -415,6 +415,7 @@ namespace PaperManagerSystemTest.Tests
                 PickKnowledge(f, "单项选择题", "定义域", "值域");
                 Next(f);
                 SetCount(f, "单项选择题", "容易", 2);
+                SetCount(f, "单项选择题", "中等", 1);
                 Next(f);
                 TreeView Tree = F<TreeView>(f, "treeView1");
                 Assert.Equal(new[] { "函数", "几何" }, Tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -447,8 +448,9 @@ namespace PaperManagerSystemTest.Tests
                 TestUtil.Call(f, "button1_Click_1", null, EventArgs.Empty);
                 Assert.Equal(new[] { "Q001", "Q003" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
 
-                // 双击选题：不超过设定的题量，不重复
+                // 双击选题：不超过设定的题量，不重复（Q0010 不算 Q001）
                 SelectCatalog(f, "几何");
+                DoubleClickQuestion(f, "Q0010");
                 SelectCatalog(f, "函数");
                 this.m_Fixture.TakeMessages();
                 DoubleClickQuestion(f, "Q001");
@@ -456,7 +458,7 @@ namespace PaperManagerSystemTest.Tests
                 DoubleClickQuestion(f, "Q002");
                 DoubleClickQuestion(f, "Q003");
                 Assert.Equal(new List<string> { "您已经添加过此试题，请重新选择！", "已经达到您选题的上限！" }, this.m_Fixture.TakeMessages());
-                Assert.Equal(new[] { "Q001", "Q002" }, HandPapersForm.quesNumList["单项选择题"]);
+                Assert.Equal(new[] { "Q0010", "Q001", "Q002" }, HandPapersForm.quesNumList["单项选择题"]);
                 Assert.Equal("2", F<DataGridView>(f, "DgvQuesSelect").Rows.Cast<DataGridViewRow>().First(r => r.Cells["dgvDiff"].Value.ToString() == "容易").Cells["ChooseNumber"].Value);
 
                 // 上一步清空所选
