@@ -128,16 +128,15 @@ namespace PaperManagerSystemTest
                 // preview.
                 RowIndex = e.RowIndex;
                 dgvQuesList.Rows[RowIndex].Selected = true;
-                // Cells are read by position here, so this depends on the grid's column order.
-                string QuesNum = dgvQuesList[1, RowIndex].Value.ToString();
+                string QuesNum = dgvQuesList["Number", RowIndex].Value.ToString();
                 if (QuesNum == "")
                 {
                     RtxLookQuestion.Text = "";
                 }
                 else
                 {
-                    string S = dgvQuesList[2, RowIndex].Value.ToString();
-                    string D = dgvQuesList[3, RowIndex].Value.ToString();
+                    string S = dgvQuesList["Type", RowIndex].Value.ToString();
+                    string D = dgvQuesList["Dlevel", RowIndex].Value.ToString();
                     object rrrr = c_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + EscapeSql(QuesNum) + "'");
                     QuesCode = QuesNum.ToString();
                     if (rrrr != null)

@@ -533,7 +533,8 @@ namespace PaperManagerSystemTest.Tests
                         Cond.Rows[0].Cells[1].Value = "定义域";
                         F<Button>(c, "BtnSearch").PerformClick();
                         Assert.Equal(new[] { "Q001", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
-                        Found.Rows[1].Selected = true;
+                        TestUtil.Call(c, "dgvQuesList_CellClick", Found, new DataGridViewCellEventArgs(0, 1));
+                        Assert.Contains("y=1/x", F<RichTextBox>(c, "RtxLookQuestion").Text);
                         F<Button>(c, "button1").PerformClick();
                     });
                     F<Button>(d, "BtnAdd").PerformClick();
