@@ -225,12 +225,13 @@ namespace PaperManagerSystemTest
         /// </summary>
         public void ClearFarPoint()
         {
-            // Sets each cell's Value to null. Rows and columns stay in place.
+            // Sets each cell's Value and Tag to null. Rows and columns stay in place.
             for (int dRow = 0; dRow < KnowledgeList_Sheet.Rows.Count; dRow++)
             {
                 for (int dColumn = 0; dColumn < KnowledgeList_Sheet.Columns.Count; dColumn++)
                 {
                     KnowledgeList_Sheet.Cells[dRow, dColumn].Value = null;
+                    KnowledgeList_Sheet.Cells[dRow, dColumn].Tag = null;
                 }
             }
         }

@@ -321,7 +321,7 @@ namespace PaperManagerSystemTest.Tests
                 HandPapersForm f = Open();
                 FillPage1(f, "知识点", "单项选择题", "简答题");
                 Next(f);
-                // 分类筛选后只画所选分类；单击切换颜色与 CellList
+                // 分类筛选后只画所选分类，清空的格子不可选；单击切换颜色与 CellList
                 F<ListBox>(f, "lbxSelectQues").SelectedItem = "单项选择题";
                 this.m_Fixture.OnDialog<PaperChooseKnowledge>(d =>
                 {
@@ -334,6 +334,7 @@ namespace PaperManagerSystemTest.Tests
                     Assert.Equal("几何", Sheet.Cells[0, 0].Text);
                     Assert.Equal("勾股定理", Sheet.Cells[0, 1].Text);
                     Assert.Equal("", Sheet.Cells[1, 1].Text);
+                    TestUtil.Call(d, "KnowledgeList_Spread_CellClick", F<FpSpread>(d, "KnowledgeList_Spread"), new CellClickEventArgs(1, 1));
                     System.Drawing.Color Before = Sheet.Cells[0, 1].BackColor;
                     ClickPoint(d, "勾股定理");
                     Assert.Equal(System.Drawing.Color.LightSkyBlue, Sheet.Cells[0, 1].BackColor);
