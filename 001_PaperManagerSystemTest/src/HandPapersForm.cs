@@ -1896,6 +1896,7 @@ namespace PaperManagerSystemTest
             ChooseQuestionForm.CreatPaperType = "手动出卷";
             // The adjust form works on the same per-type ID lists that are used to build the
             // paper.
+            this.GetCount();
             QuestionAdjustForm SaveForm = new QuestionAdjustForm(quesNumList);
             SaveForm.ShowDialog();
         }

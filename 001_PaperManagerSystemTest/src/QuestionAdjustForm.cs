@@ -25,7 +25,7 @@ namespace QuestionsManager
         /// </summary>
         public static List<string> itemslist = new List<string>();
         /// <summary>
-        /// 每个题型可容纳的题数（打开窗体时的题数）
+        /// 每个题型可容纳的题数（第三页为该题型设定的题数之和）
         /// </summary>
         public static Dictionary<string, int> QuesCountDic = new Dictionary<string, int>();
         /// <summary>
@@ -51,7 +51,7 @@ namespace QuestionsManager
             foreach (string QuesType in quesNumList.Keys)
             {
                 itemslist.Add(QuesType);
-                QuesCountDic.Add(QuesType, quesNumList[QuesType].Count);
+                QuesCountDic.Add(QuesType, HandPapersForm.SelectQuesDic[QuesType]);
             }
         }
 

@@ -514,13 +514,18 @@ namespace PaperManagerSystemTest.Tests
             this.m_Fixture.Ui(delegate
             {
                 HandPapersForm f = WalkToPage5("保存卷", "一、二、三");
-                // 调整试题：删去 Q002，从选题窗体添加 Q003
+                // 调整试题：删去 Q002，关闭；再打开，从选题窗体添加 Q003
                 this.m_Fixture.OnDialog<QuestionAdjustForm>(d =>
                 {
                     TreeView Tree = F<TreeView>(d, "TvQuestions");
                     Tree.SelectedNode = Tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Q002");
                     Assert.Contains("y=x*x", F<RichTextBox>(d, "RtxContent").Text);
                     F<Button>(d, "BtnDelete").PerformClick();
+                    d.Close();
+                });
+                F<Button>(f, "BtnAdjust").PerformClick();
+                this.m_Fixture.OnDialog<QuestionAdjustForm>(d =>
+                {
                     this.m_Fixture.OnDialog<ChooseQuestionForm>(c =>
                     {
                         F<ComboBox>(c, "cbxSelectQuesType").SelectedItem = "单项选择题";
@@ -539,7 +544,7 @@ namespace PaperManagerSystemTest.Tests
                         F<Button>(c, "button1").PerformClick();
                     });
                     F<Button>(d, "BtnAdd").PerformClick();
-                    Assert.Equal("Q003", Tree.SelectedNode.Text);
+                    Assert.Equal("Q003", F<TreeView>(d, "TvQuestions").SelectedNode.Text);
                     d.Close();
                 });
                 F<Button>(f, "BtnAdjust").PerformClick();
