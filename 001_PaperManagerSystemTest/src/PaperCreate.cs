@@ -32,7 +32,7 @@ namespace PaperManagerSystemTest
         /// </summary>
         public static void Creatfolder(string PaperName, string FPaperName, string PaperScore, string OneTitle, string TwoTitle, string TestTime, string PaperStyle, StringBuilder QuestionCodeList, Dictionary<string, List<string>> QuesNumList)
         {
-            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TestTime, QuesNumList, false, false);
+            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TwoTitle, TestTime, QuesNumList, false, false);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace PaperManagerSystemTest
         /// </summary>
         public static void CreatfolderContentAnswerAfterQuestion(string PaperName, string FPaperName, string PaperScore, string OneTitle, string TwoTitle, string TestTime, string PaperStyle, StringBuilder QuestionCodeList, Dictionary<string, List<string>> QuesNumList)
         {
-            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TestTime, QuesNumList, true, false);
+            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TwoTitle, TestTime, QuesNumList, true, false);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace PaperManagerSystemTest
         /// </summary>
         public static void CreatfolderContentAnswerAfter(string PaperName, string FPaperName, string PaperScore, string OneTitle, string TwoTitle, string TestTime, string PaperStyle, StringBuilder QuestionCodeList, Dictionary<string, List<string>> QuesNumList)
         {
-            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TestTime, QuesNumList, false, true);
+            WritePaper(PaperName, FPaperName, PaperScore, OneTitle, TwoTitle, TestTime, QuesNumList, false, true);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace PaperManagerSystemTest
         /// </summary>
         /// <param name="AnswerAfterQuestion">每题后面写答案</param>
         /// <param name="AnswerAfterPaper">试卷后面写全部答案</param>
-        private static void WritePaper(string PaperName, string FPaperName, string PaperScore, string OneTitle, string TestTime, Dictionary<string, List<string>> QuesNumList, bool AnswerAfterQuestion, bool AnswerAfterPaper)
+        private static void WritePaper(string PaperName, string FPaperName, string PaperScore, string OneTitle, string TwoTitle, string TestTime, Dictionary<string, List<string>> QuesNumList, bool AnswerAfterQuestion, bool AnswerAfterPaper)
         {
             // PaperAnswerCreat's helpers write into its Word instance, so it is pointed at this one.
             _wordApplication = new ApplicationClass();
@@ -115,7 +115,7 @@ namespace PaperManagerSystemTest
                 foreach (string QuesNum in QuesNumList[BigName])
                 {
                     PaperAnswerCreat.NewLine();
-                    PaperAnswerCreat.InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                    PaperAnswerCreat.InsertText(TwoTitle.Contains("(") ? "(" + m.ToString() + ")" : m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                     GetContent(QuesNum);
                     if (AnswerAfterQuestion)
                     {
@@ -141,7 +141,7 @@ namespace PaperManagerSystemTest
                     foreach (string QuesNum in QuesNumList[BigName])
                     {
                         PaperAnswerCreat.NewLine();
-                        PaperAnswerCreat.InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
+                        PaperAnswerCreat.InsertText(TwoTitle.Contains("(") ? "(" + m.ToString() + ")" : m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                         PaperAnswerCreat.GetAnswer(QuesNum);
                         m++;
                     }

@@ -152,11 +152,12 @@ namespace PaperManagerSystemTest.Tests
         /// <summary>
         /// 从第一页走到第五页：单项选择题两道（容易），简答题一道（中等）
         /// </summary>
-        private HandPapersForm WalkToPage5(string Title, string OneTitle)
+        private HandPapersForm WalkToPage5(string Title, string OneTitle, string TwoTitle)
         {
             HandPapersForm f = Open();
             FillPage1(f, Title, "单项选择题", "简答题");
             F<ComboBox>(f, "cbxOneNumber").SelectedItem = OneTitle;
+            F<ComboBox>(f, "cbxTwoNumber").SelectedItem = TwoTitle;
             Next(f);
             PickKnowledge(f, "单项选择题", "定义域", "值域");
             PickKnowledge(f, "简答题", "勾股定理");
@@ -478,13 +479,13 @@ namespace PaperManagerSystemTest.Tests
         {
             this.m_Fixture.Ui(delegate
             {
-                HandPapersForm f = WalkToPage5("罗马卷", "I、II、III");
+                HandPapersForm f = WalkToPage5("罗马卷", "I、II、III", "(1)(2)(3)");
                 string Q1 = "函数y=2x+1的定义域是", Q2 = "函数y=x*x的值域是", Q4 = "直角边为3和4求斜边";
                 string A1 = "答案全体实数", A2 = "答案非负数", A4 = "答案斜边为5";
 
                 Generate(f, "RbnOnlyCreatPaper", null);
                 string Paper = Text(PaperCreate.WordPaperFileName);
-                AssertInOrder(Paper, "罗马卷", "副标题", "120", "100", "I、单项选择题", "1.", Q1, "2.", Q2, "II、简答题", "1.", Q4);
+                AssertInOrder(Paper, "罗马卷", "副标题", "120", "100", "I、单项选择题", "(1)", Q1, "(2)", Q2, "II、简答题", "(1)", Q4);
                 Assert.DoesNotContain(A1, Paper);
                 AssertOpened(PaperCreate.WordPaperFileName);
 
@@ -493,7 +494,7 @@ namespace PaperManagerSystemTest.Tests
                 AssertOpened(PaperCreate.WordPaperFileName);
 
                 Generate(f, "RbnCreatAnswerAndQues", "RbtAllAnswerAfterQues");
-                AssertInOrder(Text(PaperCreate.WordPaperFileName), Q1, Q2, Q4, A1, A2, A4);
+                AssertInOrder(Text(PaperCreate.WordPaperFileName), Q1, Q2, Q4, "(1)", A1, "(2)", A2, "(1)", A4);
 
                 Generate(f, "RbnOnlyCreateAnswer", null);
                 AssertInOrder(Text(PaperAnswerCreat.AnswerFileName), "答案", "I、单项选择题", "1.", A1, "2.", A2, "II、简答题", "1.", A4);
@@ -513,7 +514,7 @@ namespace PaperManagerSystemTest.Tests
         {
             this.m_Fixture.Ui(delegate
             {
-                HandPapersForm f = WalkToPage5("保存卷", "一、二、三");
+                HandPapersForm f = WalkToPage5("保存卷", "一、二、三", "1、2、3");
                 // 调整试题：删去 Q002，关闭；再打开，从选题窗体添加 Q003
                 this.m_Fixture.OnDialog<QuestionAdjustForm>(d =>
                 {
@@ -567,7 +568,7 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Contains("试卷题目分数设置完成！", this.m_Fixture.TakeMessages());
                 Generate(f, "RbnOnlyCreatPaper", null);
                 string Paper = Text(PaperCreate.WordPaperFileName);
-                AssertInOrder(Paper, "一、单项选择题", "共10分", "函数y=2x+1的定义域是", "函数y=1/x的定义域是", "二、简答题", "共20分");
+                AssertInOrder(Paper, "一、单项选择题", "共10分", "1.", "函数y=2x+1的定义域是", "2.", "函数y=1/x的定义域是", "二、简答题", "共20分");
 
                 // 保存试卷到所选目录
                 this.m_Fixture.OnDialog<PaperSaveDataBase>(d =>
