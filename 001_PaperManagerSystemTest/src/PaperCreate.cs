@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
