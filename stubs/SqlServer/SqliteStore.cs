@@ -186,9 +186,15 @@ namespace SqlServerStandIn
     [SqliteFunction(Name = "SQLDATE", Arguments = 1, FuncType = FunctionType.Scalar)]
     internal class SqlDateFunction : SqliteFunction
     {
+        /// <summary>
+        /// 日期文字：三段数字，可带 时:分[:秒] 与 AM/PM
+        /// </summary>
         private static readonly Regex DatePattern = new Regex(
             @"^\s*(\d{1,4})[-/.](\d{1,2})[-/.](\d{1,4})(?:\s+(\d{1,2}):(\d{1,2})(?::(\d{1,2}))?\s*([AP]M)?)?\s*$", RegexOptions.IgnoreCase);
 
+        /// <summary>
+        /// 转换一个值；NULL 仍为 NULL
+        /// </summary>
         public override object Invoke(object[] args)
         {
             if (args[0] == null || args[0] is DBNull) return DBNull.Value;
