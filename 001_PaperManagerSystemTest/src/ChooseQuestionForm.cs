@@ -483,6 +483,7 @@ namespace PaperManagerSystemTest
             this.dgvQuesList.Location = new System.Drawing.Point(3, 17);
             this.dgvQuesList.Name = "dgvQuesList";
             this.dgvQuesList.RowTemplate.Height = 23;
+            this.dgvQuesList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvQuesList.Size = new System.Drawing.Size(419, 329);
             this.dgvQuesList.TabIndex = 24;
             this.dgvQuesList.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvQuesList_CellClick);

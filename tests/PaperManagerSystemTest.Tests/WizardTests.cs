@@ -540,7 +540,11 @@ namespace PaperManagerSystemTest.Tests
                         Cond.Rows[0].Cells[1].Value = "定义域";
                         F<Button>(c, "BtnSearch").PerformClick();
                         Assert.Equal(new[] { "Q001", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
-                        TestUtil.Call(c, "dgvQuesList_CellClick", Found, new DataGridViewCellEventArgs(0, 1));
+                        // 像用户一样单击 Q003 的单元格（不是行头）
+                        System.Drawing.Rectangle Cell = Found.GetCellDisplayRectangle(0, 1, false);
+                        MouseEventArgs Click = new MouseEventArgs(MouseButtons.Left, 1, Cell.X + 5, Cell.Y + 5, 0);
+                        TestUtil.Call(Found, "OnMouseDown", Click);
+                        TestUtil.Call(Found, "OnMouseUp", Click);
                         Assert.Contains("y=1/x", F<RichTextBox>(c, "RtxLookQuestion").Text);
                         F<Button>(c, "button1").PerformClick();
                     });
