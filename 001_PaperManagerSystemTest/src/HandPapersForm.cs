@@ -169,6 +169,10 @@ namespace PaperManagerSystemTest
        }
 
        private ObjectListView o = new ObjectListView();
+       /// <summary>
+       /// 本窗体打开文档时启动的进程，关闭窗体时结束
+       /// </summary>
+       private List<Process> DocProcessList = new List<Process>();
        private Dictionary<string, List<string>> QuesKnowLedgeDic = new Dictionary<string, List<string>>();
        private List<object> SelectItemList = new List<object>();
 
@@ -891,7 +895,7 @@ namespace PaperManagerSystemTest
                 {
                     //查询试题池
                     StringBuilder InitValue1 = new StringBuilder();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lbxSelectQues.Items.Count != 0)
                     {
                         this.initQuesDic();
 
@@ -930,10 +934,10 @@ namespace PaperManagerSystemTest
                     dt = h_Data.GetDataTable(InitValue2.ToString());
                     this.DgvQuesType.DataSource = dt;
                 }
-                catch 
+                catch (Exception ex)
                 {
-                    
-                  
+                    MessageBox.Show(ex.Message);
+                    e.Page = this.wizardPage2;
                 }
                 
             }
@@ -1089,11 +1093,11 @@ namespace PaperManagerSystemTest
                 try
                 {
                     this.cbxQuesType.Items.Clear();
-                    if (this.o.CheckedItems.Count != 0)
+                    if (this.lbxCheckQuesType.Items.Count != 0)
                     {
-                        foreach (ListViewItem o in this.o.CheckedItems)
+                        foreach (string o in this.lbxCheckQuesType.Items)
                         {
-                            this.cbxQuesType.Items.Add(o.Text);
+                            this.cbxQuesType.Items.Add(o);
                         }
                     }
 
@@ -1266,10 +1270,10 @@ namespace PaperManagerSystemTest
 
                 this.CurrIndex = DgvQuesList.SelectedRows[0].Index;
 
-                // QuesLook selects the new row first. The old row is then deselected. If the index
-                // is out of range, the catch reselects the current row, so the grid keeps a
-                // selection at either end.
-                this.QuesLook(CurrIndex -1);
+                // QuesLook selects the new row first. The old row is then deselected. On the first
+                // row Rows[CurrIndex - 1] throws before anything changes, and the catch reselects
+                // the current row, so the grid keeps a selection at either end.
+                this.QuesLook(DgvQuesList.Rows[CurrIndex - 1].Index);
                 DgvQuesList.Rows[CurrIndex].Selected = false;
             }
             catch
@@ -1294,8 +1298,8 @@ namespace PaperManagerSystemTest
                 this.CurrIndex = DgvQuesList.SelectedRows[0].Index;
 
                 // QuesLook selects the new row first. The old row is then deselected. Past the
-                // last row, the catch reselects the current row.
-                this.QuesLook(CurrIndex+1);
+                // last row, Rows[CurrIndex + 1] throws and the catch reselects the current row.
+                this.QuesLook(DgvQuesList.Rows[CurrIndex + 1].Index);
                 DgvQuesList.Rows[CurrIndex].Selected = false;
             }
             catch
@@ -1542,6 +1546,9 @@ namespace PaperManagerSystemTest
                 {
                     foreach (DataGridViewRow dgvrow in this.dgvConfigKnowPoint.Rows)
                     {
+                        // A row counts only if both its relation and its knowledge point are set.
+                        if (dgvrow.Cells["SelectKnow"].Value == null || dgvrow.Cells["col_RelShip"].Value == null)
+                            continue;
                         string KnowName = dgvrow.Cells["SelectKnow"].Value.ToString();
 
                         if (dgvrow.Cells["col_RelShip"].Value.ToString() == "包含")
@@ -1553,7 +1560,11 @@ namespace PaperManagerSystemTest
                         }
                         else if (dgvrow.Cells["col_RelShip"].Value.ToString() == "或者")
                         {
-                            RelationCollection.Add("COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(KnowName)) + "|%'");
+                            // 或者 joins its point with "or" to all the conditions above it.
+                            string Or = "COL_NRM_KNOWLEDGELIST like '%|" + SqlText(GetKnowCode(KnowName)) + "|%'";
+                            string Above = string.Join(" and ", RelationCollection.ToArray());
+                            RelationCollection.Clear();
+                            RelationCollection.Add(Above.Length > 0 ? "(" + Above + " or " + Or + ")" : Or);
                         }
                         else if (dgvrow.Cells["col_RelShip"].Value.ToString() == "仅包含")
                         {
@@ -1575,8 +1586,8 @@ namespace PaperManagerSystemTest
                 }
             }
 
-            // Every condition row is joined with " and ", whatever relation it carries. With no
-            // rows the condition is "1 = 1", so only type and difficulty select.
+            // The conditions are joined with " and " (an 或者 row has already joined those above it
+            // with "or"). With no rows the condition is "1 = 1", so only type and difficulty select.
             string s = RelationCollection.Count > 0 ? string.Join(" and ", RelationCollection.ToArray()) : "1 = 1";
             //查询试题
             StringBuilder InitValue = new StringBuilder();
@@ -1753,9 +1764,9 @@ namespace PaperManagerSystemTest
         {
             this.GetCount();
 
-            // The number of checked types is the number of first-level questions shown in the
-            // structure view.
-            OneQuesCount = this.o.CheckedItems.Count.ToString();
+            // The number of types in the order list is the number of first-level questions shown in
+            // the structure view.
+            OneQuesCount = this.lbxCheckQuesType.Items.Count.ToString();
             SmallQuesCount = QuesTotal.ToString();
             PaperStructLook.PaperType = "Hand";
 
@@ -1770,9 +1781,9 @@ namespace PaperManagerSystemTest
         {
             SelectQuesDic.Clear();
             SelectQuesList.Clear();
-            foreach (ListViewItem item in this.o.CheckedItems)
+            foreach (string item in this.lbxCheckQuesType.Items)
             {
-                SelectQuesList.Add(item.Text);
+                SelectQuesList.Add(item);
             }
 
         }
@@ -1927,6 +1938,12 @@ namespace PaperManagerSystemTest
             {
                 LookPaper(false);
             }
+            // Only the answer card was chosen, or generation failed: there is no paper to save.
+            if (PaperCreate.WordPaperFileName == null)
+            {
+                MessageBox.Show("请先生成试卷！");
+                return;
+            }
 
             SavePaper save = new SavePaper();
             save.PaperFileName = PaperCreate.WordPaperFileName.ToString();
@@ -1980,7 +1997,7 @@ namespace PaperManagerSystemTest
                     // styles.
                     PaperAnswerCreat.CreateAnswerKard(quesNumList, _oneTitle, _twoTitle);
                     if(IsLook) 
-                        DocumentViewer.Open(PaperAnswerCreat.AnswerFileName.ToString());
+                        DocProcessList.Add(DocumentViewer.Open(PaperAnswerCreat.AnswerFileName.ToString()));
                 }
                 else if (this.RbnOnlyCreatPaper.Checked)
                 {
@@ -1988,14 +2005,14 @@ namespace PaperManagerSystemTest
                     // Paper generation gets both the quoted code list and the per-type ID lists.
                     PaperCreate.Creatfolder(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                     if (IsLook) 
-                        DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
+                        DocProcessList.Add(DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString()));
                    
                 }
                 else if (this.RbnOnlyCreateAnswer.Checked)
                 {
                     PaperAnswerCreat.CreateAnswerPaper(quesNumList, _oneTitle, _twoTitle);
                    if (IsLook) 
-                       PaperCreate.Look(PaperAnswerCreat.AnswerFileName.ToString());
+                       DocProcessList.Add(PaperCreate.Look(PaperAnswerCreat.AnswerFileName.ToString()));
                 }
                 else if (this.RbnCreatAnswerAndQues.Checked)
                 {
@@ -2004,14 +2021,14 @@ namespace PaperManagerSystemTest
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfterQuestion(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                         if (IsLook) 
-                            DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
+                            DocProcessList.Add(DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString()));
                     }
                     else if (this.RbtAllAnswerAfterQues.Checked)
                     {
                         CopyPaperStyle(_paperStyle);
                         PaperCreate.CreatfolderContentAnswerAfter(_paperName, _FpaperName, _Paperscore, _oneTitle, _twoTitle, _testtime, _paperStyle, this.QuestionCodeList, quesNumList);
                         if (IsLook) 
-                            DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString());
+                            DocProcessList.Add(DocumentViewer.Open(PaperCreate.WordPaperFileName.ToString()));
                     }
                     else
                     {
@@ -2095,13 +2112,12 @@ namespace PaperManagerSystemTest
             DicStyle.Clear();
             this.SelectItemList.Clear();
             
-            // This ends every process named WINWORD on the machine, including Word windows this
-            // form did not open. It then clears the stored file names.
-            Process[] pro = Process.GetProcessesByName("WINWORD");
-
-            foreach (Process p in pro)
+            // This ends the processes this form started to show its documents, if they still run;
+            // other Word windows on the machine are left alone. It then clears the stored file names.
+            foreach (Process p in DocProcessList)
             {
-                p.Kill();
+                if (p != null && !p.HasExited)
+                    p.Kill();
             }
             PaperCreate.WordPaperFileName = null;
             PaperAnswerCreat.AnswerFileName = null;

@@ -54,9 +54,10 @@ namespace PaperManagerSystemTest
         /// 打开生成的文档
         /// </summary>
         /// <param name="FileName">文档名</param>
-        public static void Look(string FileName)
+        /// <returns>打开文档的进程</returns>
+        public static System.Diagnostics.Process Look(string FileName)
         {
-            DocumentViewer.Open(FileName);
+            return DocumentViewer.Open(FileName);
         }
 
         /// <summary>

@@ -225,7 +225,14 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Equal(2, F<ComboBox>(f, "cbxTwoNumber").Items.Count);
                 Assert.Equal(6, F<ComboBox>(f, "cbxPaperStyle").Items.Count);
                 Assert.Equal("A4带密封线", F<ComboBox>(f, "cbxPaperStyle").Text);
+                // 关闭窗体不结束机器上别的 Word 进程
+                string Word = Path.Combine(Path.GetTempPath(), "WINWORD");
+                File.Copy("/bin/sleep", Word, true);
+                System.Diagnostics.Process.Start("chmod", "+x " + Word).WaitForExit();
+                System.Diagnostics.Process Other = System.Diagnostics.Process.Start(Word, "30");
                 f.Close();
+                Assert.False(Other.HasExited);
+                Other.Kill();
             });
         }
 
@@ -375,6 +382,8 @@ namespace PaperManagerSystemTest.Tests
             {
                 HandPapersForm f = Open();
                 FillPage1(f, "结构", "单项选择题", "简答题");
+                // 取消勾选不移出顺序列表：简答题仍在试卷中
+                F<ObjectListView>(f, "o").Items.Cast<ListViewItem>().First(i => i.Text == "简答题").Checked = false;
                 Next(f);
                 // 回到第一页再下一步：题型不重复计入结构
                 Back(f);
@@ -402,6 +411,8 @@ namespace PaperManagerSystemTest.Tests
                     d.Close();
                 });
                 F<Button>(f, "BtnLookStruct").PerformClick();
+                Next(f);
+                Assert.Equal(new object[] { "单项选择题", "简答题" }, F<ComboBox>(f, "cbxQuesType").Items.Cast<object>());
                 f.Close();
             });
         }
@@ -449,6 +460,13 @@ namespace PaperManagerSystemTest.Tests
                 Cond.Rows[0].Cells["col_RelShip"].Value = "不包含";
                 TestUtil.Call(f, "button1_Click_1", null, EventArgs.Empty);
                 Assert.Equal(new[] { "Q001", "Q003" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
+                // 包含值域，或者定义域
+                Cond.Rows[0].Cells["col_RelShip"].Value = "包含";
+                Cond.Rows.Add(1);
+                Cond.Rows[1].Cells["col_RelShip"].Value = "或者";
+                Cond.Rows[1].Cells["SelectKnow"].Value = "定义域";
+                TestUtil.Call(f, "button1_Click_1", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Q001", "Q002", "Q003" }, Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
 
                 // 双击选题：不超过设定的题量，不重复（Q0010 不算 Q001）
                 SelectCatalog(f, "几何");
@@ -515,6 +533,11 @@ namespace PaperManagerSystemTest.Tests
             this.m_Fixture.Ui(delegate
             {
                 HandPapersForm f = WalkToPage5("保存卷", "一、二、三", "1、2、3");
+                // 只生成答题卡时没有试卷可存
+                F<RadioButton>(f, "RbnCreateAnswerPaper").Checked = true;
+                this.m_Fixture.TakeMessages();
+                F<Button>(f, "BtnHandCreatPaper").PerformClick();
+                Assert.Contains("请先生成试卷！", this.m_Fixture.TakeMessages());
                 // 调整试题：删去 Q002，关闭；再打开，从选题窗体添加 Q003
                 this.m_Fixture.OnDialog<QuestionAdjustForm>(d =>
                 {
