@@ -168,6 +168,8 @@ namespace PaperManagerSystemTest
                 // cell hold values. Repeating the same pair adds the name only once.
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
+                    if (dataGridView1.Rows[i].Cells[0].Value == null || dataGridView1.Rows[i].Cells[1].Value == null)
+                        continue;
                     if (QuesKnowLedgeDic.ContainsKey(dataGridView1.Rows[i].Cells[0].Value.ToString()))
                     {
                         if (QuesKnowLedgeDic[dataGridView1.Rows[i].Cells[0].Value.ToString()].Contains(dataGridView1.Rows[i].Cells[1].Value.ToString()))
@@ -287,9 +289,9 @@ namespace PaperManagerSystemTest
                             object knowname
                            = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(Pary) + "'");
                             // Exclusion is applied in memory after the query. The code is matched
-                            // as a plain substring of the raw list, without the pipe characters.
-                            // One lookup runs per excluded name per row.
-                            if (dr.ItemArray[3].ToString().Contains(knowname.ToString()))
+                            // between the pipe characters, so a longer code that contains it does
+                            // not count. One lookup runs per excluded name per row.
+                            if (dr.ItemArray[3].ToString().Contains("|" + knowname.ToString() + "|"))
                             {
                                 table.Rows.Remove(dr);
                                 // Once a row has been removed, its other excluded names are not

@@ -558,9 +558,20 @@ namespace PaperManagerSystemTest.Tests
                         F<Button>(c, "BtnSearch").PerformClick();
                         Assert.Equal(new[] { "Q001", "Q002", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
                         DataGridView Cond = F<DataGridView>(c, "dataGridView1");
+                        // 不包含值域：只含值域下级知识点的 Q006 不被排除
+                        F<ComboBox>(c, "cbxDiffLevel").SelectedItem = "中等";
                         Cond.Rows.Add(1);
-                        Cond.Rows[0].Cells[0].Value = "包含";
-                        Cond.Rows[0].Cells[1].Value = "定义域";
+                        Cond.Rows[0].Cells[0].Value = "不包含";
+                        Cond.Rows[0].Cells[1].Value = "值域";
+                        F<Button>(c, "BtnSearch").PerformClick();
+                        Assert.Equal(new[] { "Q0010", "Q006" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
+                        // 空的条件行之后的条件照样算
+                        F<ComboBox>(c, "cbxDiffLevel").SelectedItem = "容易";
+                        Cond.Rows[0].Cells[0].Value = null;
+                        Cond.Rows[0].Cells[1].Value = null;
+                        Cond.Rows.Add(1);
+                        Cond.Rows[1].Cells[0].Value = "包含";
+                        Cond.Rows[1].Cells[1].Value = "定义域";
                         F<Button>(c, "BtnSearch").PerformClick();
                         Assert.Equal(new[] { "Q001", "Q003" }, Found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Number"].Value.ToString()));
                         // 像用户一样单击 Q003 的单元格（不是行头）
