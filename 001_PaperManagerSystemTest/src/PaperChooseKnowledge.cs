@@ -24,10 +24,10 @@ namespace PaperManagerSystemTest
         /// </summary>
         internal List<Cell> CellList = new List<Cell>();
         /// <summary>
-        /// Stores the background of the last cell that was selected. Deselecting a cell restores
-        /// this color.
+        /// Stores the background of each selected cell. Deselecting a cell restores its own
+        /// color.
         /// </summary>
-        private Color cellback = Color.White;//单元格原本颜色
+        private Dictionary<Cell, Color> cellback = new Dictionary<Cell, Color>();//单元格原本颜色
 
         public PaperChooseKnowledge()
         {
@@ -205,14 +205,14 @@ namespace PaperManagerSystemTest
                     // CellList, or restored and removed from it.
                     if (dInfo.State == false)
                     {
-                        cellback = dCell.BackColor;
+                        cellback[dCell] = dCell.BackColor;
                         dCell.BackColor = Color.LightSkyBlue;
                         dInfo.State = true;
                         this.CellList.Add(dCell);
                     }
                     else
                     {
-                        dCell.BackColor = cellback;
+                        dCell.BackColor = cellback[dCell];
                         dInfo.State = false;
                         this.CellList.Remove(dCell);
                     }
@@ -225,15 +225,19 @@ namespace PaperManagerSystemTest
         /// </summary>
         public void ClearFarPoint()
         {
-            // Sets each cell's Value and Tag to null. Rows and columns stay in place.
+            // Sets each cell's Value and Tag to null and its color and span back, and forgets the
+            // selected cells. Rows and columns stay in place.
             for (int dRow = 0; dRow < KnowledgeList_Sheet.Rows.Count; dRow++)
             {
                 for (int dColumn = 0; dColumn < KnowledgeList_Sheet.Columns.Count; dColumn++)
                 {
                     KnowledgeList_Sheet.Cells[dRow, dColumn].Value = null;
                     KnowledgeList_Sheet.Cells[dRow, dColumn].Tag = null;
+                    KnowledgeList_Sheet.Cells[dRow, dColumn].BackColor = Color.Empty;
+                    KnowledgeList_Sheet.Cells[dRow, dColumn].RowSpan = 1;
                 }
             }
+            this.CellList.Clear();
         }
         /// <summary>
         /// 确定

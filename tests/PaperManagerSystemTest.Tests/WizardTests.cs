@@ -337,11 +337,14 @@ namespace PaperManagerSystemTest.Tests
                     Assert.Equal("函数", Sheet.Cells[0, 0].Text);
                     Assert.Equal(new[] { "定义域", "值域" }, new[] { Sheet.Cells[0, 1].Text, Sheet.Cells[0, 2].Text });
                     Assert.Equal("几何", Sheet.Cells[1, 0].Text);
+                    // 筛选前选中的定义域：清空后不再着色，也不再算作选中
+                    ClickPoint(d, "定义域");
                     F<ListBox>(d, "lbxOneBar").SelectedItem = "几何";
                     F<Button>(d, "BtnEnter").PerformClick();
                     Assert.Equal("几何", Sheet.Cells[0, 0].Text);
                     Assert.Equal("勾股定理", Sheet.Cells[0, 1].Text);
                     Assert.Equal("", Sheet.Cells[1, 1].Text);
+                    Assert.Equal(System.Drawing.Color.Empty, Sheet.Cells[1, 1].BackColor);
                     TestUtil.Call(d, "KnowledgeList_Spread_CellClick", F<FpSpread>(d, "KnowledgeList_Spread"), new CellClickEventArgs(1, 1));
                     System.Drawing.Color Before = Sheet.Cells[0, 1].BackColor;
                     ClickPoint(d, "勾股定理");
