@@ -298,20 +298,21 @@ namespace PaperManagerSystemTest
                 string paperNum = dgvInfo.Rows[dgvInfo.SelectedRows[0].Index].Cells["PapersNumber"].Value.ToString();
                 // The lookup matches by the six-character prefix, so when several papers share it,
                 // the scalar is the first column of the first row returned. A null or DBNull
-                // result leaves the cast below with nothing usable.
+                // result gives no bytes, so no file is written or opened.
                 Object contentOfpaper = dataService.ExcuteScalar("select COL_NRM_PAPERINFO from BIZ_NRM_PAPER where ID like '" + paperNum.Replace("'", "''") + "%'");
-                byte[] ContentRetByte = (byte[])contentOfpaper;
+                byte[] ContentRetByte = contentOfpaper as byte[];
                 // A fresh GUID in the file name keeps two opened papers from overwriting each
                 // other next to the executable.
                 string path = Application.StartupPath + "\\Paper" + Guid.NewGuid().ToString() + ".doc";
                 // A paper opened earlier in this view reopens the file already written for it, so
                 // its content is not fetched and written to disk again. The map lives only as long
-                // as this view.
+                // as this view, and holds only papers with content, as no file is written for the
+                // others.
                 if (FileAndNumDic.ContainsKey(paperNum.ToString()))//如果当前本次双击的试卷编号已经在路径集合中了，则在集合中取出之前打开的路径再次打开
                 {
                     Common.DocumentViewer.Open(FileAndNumDic[paperNum].ToString());
                 }
-                else
+                else if (ContentRetByte != null)
                 {
                     FileAndNumDic.Add(paperNum/*试卷编号作为key*/, path/*路径作为值*/);//如果试卷编号不在之前打开的集合中，则将之打开，并且将路径和编号加入到集合中
                     Bytes2File(path, ContentRetByte);

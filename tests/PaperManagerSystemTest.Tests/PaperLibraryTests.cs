@@ -121,6 +121,16 @@ namespace PaperManagerSystemTest.Tests
                 TestUtil.Call(Search, "BtnSearch_Click", null, EventArgs.Empty);
                 Assert.Equal(4, Grid.Rows.Count);
 
+                // 没存文件内容的试卷：双击两次，不出错，也不把没写出的文件交给 xdg-open
+                int Opened = this.m_Fixture.Opened().Count;
+                for (int i = 0; i < 2; i++)
+                {
+                    Grid.Rows[0].Selected = true;
+                    TestUtil.Call(View, "dgvInfo_MouseDoubleClick", Grid, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                }
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(Opened, this.m_Fixture.Opened().Count);
+
                 // 双击打开试卷：存的 .doc 写到程序旁边，交给 xdg-open 的是存在的文件
                 PaperSearch.Columns.View.RefreshView("库试卷7", "", "", "", "");
                 Grid.Rows[0].Selected = true;

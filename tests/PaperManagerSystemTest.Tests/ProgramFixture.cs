@@ -66,11 +66,11 @@ namespace PaperManagerSystemTest.Tests
             GlobalConstants.Password = "PaperDB";
             GlobalConstants.LoginUser = new User("测试员");
 
-            // xdg-open 的替代：只记下要打开的、存在的文件（像 xdg-open 那样，不存在时以 2 退出）
+            // xdg-open 的替代：记下交给它的文件（像 xdg-open 那样，文件不存在时以 2 退出）
             string Bin = Path.Combine(Path.GetTempPath(), "paperbin-" + Port);
             Directory.CreateDirectory(Bin);
             this.m_OpenLog = Path.Combine(Bin, "opened.log");
-            File.WriteAllText(Path.Combine(Bin, "xdg-open"), "#!/bin/sh\n[ -f \"$1\" ] || exit 2\necho \"$1\" >> " + this.m_OpenLog + "\n");
+            File.WriteAllText(Path.Combine(Bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + this.m_OpenLog + "\n[ -f \"$1\" ] || exit 2\n");
             Process.Start("chmod", "+x " + Path.Combine(Bin, "xdg-open")).WaitForExit();
             Environment.SetEnvironmentVariable("PATH", Bin + ":" + Environment.GetEnvironmentVariable("PATH"));
             SeedBank.Run();
@@ -156,7 +156,7 @@ namespace PaperManagerSystemTest.Tests
         }
 
         /// <summary>
-        /// 交给 xdg-open 打开过的文件
+        /// 交给 xdg-open 的文件（含不存在的）
         /// </summary>
         public List<string> Opened()
         {
