@@ -32,6 +32,10 @@ namespace PaperManagerSystemTest
         /// Missing.Value leaves each optional COM argument at Word's default.
         /// </summary>
         private static object Nothing = System.Reflection.Missing.Value;
+        /// <summary>
+        /// 退出Word时不保存：成功时文档已保存，出错时不留下写了一半的文档，隐藏的Word也就不询问是否保存
+        /// </summary>
+        private static object DoNotSave = WdSaveOptions.wdDoNotSaveChanges;
 
         /// <summary>
         /// 创建答案试卷
@@ -113,14 +117,14 @@ namespace PaperManagerSystemTest
                 }
                 catch
                 {
-                    // Any error ends the build without a message. The finally block still closes
-                    // Word.
-                    return;
+                    // Any error is passed on to the caller, which reports that generation failed.
+                    // The finally block still closes Word.
+                    throw;
                 }
                 finally
                 {
                     // Runs on both success and failure, so no Word process is left running.
-                    _wordApplication.Application.Quit(ref Nothing, ref Nothing, ref Nothing);
+                    _wordApplication.Application.Quit(ref DoNotSave, ref Nothing, ref Nothing);
                 }
             }
             else
@@ -210,11 +214,11 @@ namespace PaperManagerSystemTest
                 }
                 catch
                 {
-                    return;
+                    throw;
                 }
                 finally
                 {
-                    _wordApplication.Application.Quit(ref Nothing, ref Nothing, ref Nothing);
+                    _wordApplication.Application.Quit(ref DoNotSave, ref Nothing, ref Nothing);
                 }
             }
             else

@@ -61,14 +61,15 @@ namespace PaperManagerSystemTest
         }
 
         /// <summary>
-        /// 生成失败：提示用户并关闭生成试卷时启动的Word
+        /// 生成失败：提示用户并关闭生成试卷时启动的Word（不保存写了一半的试卷，隐藏的Word也就不询问是否保存）
         /// </summary>
         public static void SearchWord()
         {
             MessageBox.Show("试卷生成失败！");
             if (_wordApplication != null)
             {
-                _wordApplication.Quit(ref Nothing, ref Nothing, ref Nothing);
+                object DoNotSave = WdSaveOptions.wdDoNotSaveChanges;
+                _wordApplication.Quit(ref DoNotSave, ref Nothing, ref Nothing);
                 _wordApplication = null;
             }
         }

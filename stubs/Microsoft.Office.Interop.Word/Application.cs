@@ -31,7 +31,7 @@ namespace Microsoft.Office.Interop.Word
         Application Application { get; }
 
         /// <summary>
-        /// 退出：按 saveChanges 关闭所有文档（wdSaveChanges 保存，省略则不保存）
+        /// 退出：按 saveChanges 关闭所有文档（wdSaveChanges 保存；省略时同 Word，有改动就询问）
         /// </summary>
         void Quit(ref object saveChanges, ref object originalFormat, ref object routeDocument);
     }
@@ -105,7 +105,7 @@ namespace Microsoft.Office.Interop.Word
 
         #region 方法
         /// <summary>
-        /// 退出：按 saveChanges 关闭所有文档（wdSaveChanges、wdPromptToSaveChanges 保存，其余不保存）
+        /// 退出：按 saveChanges 关闭所有文档（wdSaveChanges、wdPromptToSaveChanges 保存，省略时有改动也按询问保存，其余不保存）
         /// </summary>
         public void Quit(ref object saveChanges, ref object originalFormat, ref object routeDocument)
         {

@@ -28,7 +28,7 @@ namespace Microsoft.Office.Interop.Word
         void Save();
 
         /// <summary>
-        /// 关闭：saveChanges 为 wdSaveChanges（或 wdPromptToSaveChanges）时先保存，省略则不保存
+        /// 关闭：saveChanges 为 wdSaveChanges（或 wdPromptToSaveChanges）时先保存；省略时同 Word，有改动就询问
         /// </summary>
         void Close(ref object saveChanges, ref object originalFormat, ref object routeDocument);
     }
@@ -194,10 +194,14 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// 按保存选项关闭
+        /// 按保存选项关闭；省略时按 Word 的默认值 wdPromptToSaveChanges，有输入过的内容就询问（按保存处理）
         /// </summary>
         internal void CloseWith(object saveChanges)
         {
+            if (saveChanges is System.Reflection.Missing && this.m_Added.Count > 0)
+            {
+                saveChanges = WdSaveOptions.wdPromptToSaveChanges;
+            }
             if (saveChanges is WdSaveOptions || saveChanges is int)
             {
                 int option = Convert.ToInt32(saveChanges);

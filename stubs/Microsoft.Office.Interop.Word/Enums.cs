@@ -34,6 +34,10 @@ namespace Microsoft.Office.Interop.Word
     public enum WdSaveOptions
     {
         /// <summary>
+        /// 不保存改动
+        /// </summary>
+        wdDoNotSaveChanges = 0,
+        /// <summary>
         /// 保存改动
         /// </summary>
         wdSaveChanges = -1,

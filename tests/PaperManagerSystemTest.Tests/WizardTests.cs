@@ -526,6 +526,23 @@ namespace PaperManagerSystemTest.Tests
                 AssertInOrder(Card, "答题卡", "I、单项选择题", "1.", "2.", "II、简答题", "1.");
                 Assert.DoesNotContain(A1, Card);
                 AssertOpened(PaperAnswerCreat.AnswerFileName);
+
+                // 题型在字典里改了名，生成中途出错：每种文档都提示失败，文件里不存下写了一半的内容
+                Data().ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_NAME = '简答' where COL_NRM_NAME = '简答题'");
+                try
+                {
+                    this.m_Fixture.TakeMessages();
+                    foreach (string Mode in new[] { "RbnOnlyCreatPaper", "RbnOnlyCreateAnswer", "RbnCreateAnswerPaper" })
+                    {
+                        Generate(f, Mode, null);
+                        Assert.Equal(new List<string> { "试卷生成失败！" }, this.m_Fixture.TakeMessages());
+                        Assert.DoesNotContain("单项选择题", Text(Mode == "RbnOnlyCreatPaper" ? PaperCreate.WordPaperFileName : PaperAnswerCreat.AnswerFileName));
+                    }
+                }
+                finally
+                {
+                    Data().ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_NAME = '简答题' where COL_NRM_NAME = '简答'");
+                }
                 f.Close();
             });
         }
