@@ -135,7 +135,7 @@ namespace PaperManagerSystemTest
             SqlParameter name = new SqlParameter("@papername", SqlDbType.NVarChar, 50);
             SqlParameter founder = new SqlParameter("@paperFounder", SqlDbType.NVarChar, 50);
             SqlParameter t = new SqlParameter("@paperCreatetime", SqlDbType.NVarChar, 50);
-            SqlParameter filename = new SqlParameter("@paperfilename", SqlDbType.NVarChar, 50);
+            SqlParameter filename = new SqlParameter("@paperfilename", SqlDbType.NVarChar, 260);
             SqlParameter file = new SqlParameter("@file", SqlDbType.Image);
             SqlParameter bar = new SqlParameter("@PaperBar", SqlDbType.NVarChar, 50);
             SqlParameter content = new SqlParameter("@content", SqlDbType.VarChar, int.MaxValue);
@@ -156,9 +156,16 @@ namespace PaperManagerSystemTest
             comm.Parameters.Add(bar);
             comm.Parameters.Add(content);
             // Returns true only if exactly one row was inserted. A database error throws instead
-            // of returning false, and in that case the connection is never closed.
-            int effect = comm.ExecuteNonQuery();
-            conn.Close();
+            // of returning false; the connection is closed either way.
+            int effect;
+            try
+            {
+                effect = comm.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
             if (effect == 1)
                 return true;
             else
@@ -188,8 +195,9 @@ namespace PaperManagerSystemTest
                     FindQuesList.Append("'" + (value == null ? value : value.Replace("'", "''")) + "',");
                 }
             }
-            // Removes the trailing comma. If there are no numbers at all, this removes the '('
-            // instead, and the SQL becomes " in )".
+            // Removes the trailing comma. With no numbers at all there is no comma and nothing to
+            // look up, so the content is empty.
+            if (FindQuesList[FindQuesList.Length - 1] != ',') return QuesContentList.ToString();
             FindQuesList.Remove(FindQuesList.Length - 1, 1);
             FindQuesList.Append(")");
             Sql.Append("select COL_NRM_TEXTCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM");
@@ -218,17 +226,23 @@ namespace PaperManagerSystemTest
                 ApplicationClass WordApp = new ApplicationClass();
                 Object fileName = FileName;
                 Object Nothing = Missing.Value;
-                //作为Document接口的Open方法的参数
-                //打开文档的方法
-                Document WordDoc = WordApp.Documents.Open(ref fileName, ref Nothing, ref Nothing, ref Nothing,
-                    ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing,
-                    ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
-                // Range.Text returns plain text only. Paragraph breaks appear as '\r'.
-                Content = WordDoc.Content.Text.ToString();
-                ((_Document)WordDoc).Close(ref Nothing, ref Nothing, ref Nothing);
-                // If Open or Text throws, Quit is never reached and the Word process stays
-                // running.
-                WordApp.Quit(ref Nothing, ref Nothing, ref Nothing);
+                try
+                {
+                    //作为Document接口的Open方法的参数
+                    //打开文档的方法
+                    Document WordDoc = WordApp.Documents.Open(ref fileName, ref Nothing, ref Nothing, ref Nothing,
+                        ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing,
+                        ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
+                    // Range.Text returns plain text only. Paragraph breaks appear as '\r'.
+                    Content = WordDoc.Content.Text.ToString();
+                    ((_Document)WordDoc).Close(ref Nothing, ref Nothing, ref Nothing);
+                }
+                finally
+                {
+                    // Quit is reached even if Open or Text throws, so no Word process stays
+                    // running.
+                    WordApp.Quit(ref Nothing, ref Nothing, ref Nothing);
+                }
             }
             return Content;
         }
