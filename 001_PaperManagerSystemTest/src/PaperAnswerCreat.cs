@@ -252,7 +252,7 @@ namespace PaperManagerSystemTest
             {
                 Initpath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "wordTemplate\\答案.doc");
                 // The name takes only the first 3 characters of a GUID, so the same name can come
-                // up again. File.Copy throws if the target already exists.
+                // up again. An older file of that name is then replaced.
                 Copypath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "首师大试卷答案" + Guid.NewGuid().ToString().Substring(0, 3) + ".doc");       //使用Guid做为唯一文件名
             }
             else if (FileName == "答题卡")
@@ -274,12 +274,12 @@ namespace PaperManagerSystemTest
                 }
                 else
                 {
-                    System.IO.File.Copy(Initpath, Copypath);////复制文件   
+                    System.IO.File.Copy(Initpath, Copypath, true);////复制文件   
                 }
             }
             else
             {
-                System.IO.File.Copy(Initpath, Copypath);////复制文件
+                System.IO.File.Copy(Initpath, Copypath, true);////复制文件
             }
             // Later calls open the document at this path.
             AnswerFileName = Copypath;

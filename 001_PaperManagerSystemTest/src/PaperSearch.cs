@@ -310,7 +310,7 @@ namespace PaperManagerSystemTest
         private void BtnSearch_Click(object sender, EventArgs e)
         {
             // Any exception from the refresh, including a null Columns or Columns.View, is caught
-            // here and shown only as a "no papers found" message.
+            // here and shown with its message. A search that matches nothing just empties the list.
             try
             {
                 string strPaperName = tbxPaperName.Text;
@@ -339,9 +339,9 @@ namespace PaperManagerSystemTest
                     Columns.View.RefreshView(strPaperName, strContext, strFounder, string.Empty, string.Empty);
                 }
             }
-            catch
+            catch (Exception error)
             {
-                MessageBox.Show("按您的查询条件没有找到相关的试卷，请确认查询条件！");
+                MessageBox.Show("查询试卷失败！错误信息：" + error.Message);
             }
         }
 
