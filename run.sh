@@ -52,14 +52,14 @@ PY
     ;;
 start)
     install
-    [ -e 001_PaperManagerSystemTest/bin/Debug/PaperManagerSystemTest.exe ] || build
+    [ -e PaperManagerSystemTest/bin/Debug/PaperManagerSystemTest.exe ] || build
     if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
         mono stubs/SqlServer/bin/Debug/SqlServerStandIn.exe --db "$ROOT/paperdb.db" --port 1433 \
-            --schema 001_PaperManagerSystemTest/sql/schema.sql > /dev/null &
+            --schema PaperManagerSystemTest/sql/schema.sql > /dev/null &
         trap 'kill $!' EXIT
         sleep 2
     fi
-    cd 001_PaperManagerSystemTest/bin/Debug
+    cd PaperManagerSystemTest/bin/Debug
     display mono PaperManagerSystemTest.exe "${@:2}"
     ;;
 *)

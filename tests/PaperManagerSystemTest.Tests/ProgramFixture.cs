@@ -50,7 +50,7 @@ namespace PaperManagerSystemTest.Tests
             int Port = FreePort();
             string Db = Path.Combine(Path.GetTempPath(), "paperdb-" + Guid.NewGuid().ToString("N") + ".db");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/SqlServerStandIn.exe") + "\" --db \"" + Db + "\" --port " + Port
-                + " --schema \"" + Path.Combine(Root, "001_PaperManagerSystemTest/sql/schema.sql") + "\"");
+                + " --schema \"" + Path.Combine(Root, "PaperManagerSystemTest/sql/schema.sql") + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             this.m_Server = Process.Start(psi);
