@@ -66,18 +66,16 @@ namespace PaperManagerSystemTest
                         {
                             foreach (string BigName in LastQuesDic.Keys)
                             {
-                                string BigQuesName = BigName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(n) + "、" + BigQuesName + GetDescription(BigQuesName.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Questions in LastQuesDic[BigName])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(n) + "、" + BigName + GetDescription(BigName), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string QuesNum in LastQuesDic[BigName])
                                 {
-                                    string QuesNumStr = Questions;
                                     // Two blank paragraphs separate one answer from the next.
                                     NewLine();
                                     NewLine();
                                     InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     // Pastes the stored answer after its number, keeping its
                                     // formatting.
-                                    GetAnswer(QuesNumStr);
+                                    GetAnswer(QuesNum);
                                     m++;
                                 }
                                 NewLine();
@@ -91,15 +89,13 @@ namespace PaperManagerSystemTest
                         {
                             foreach (string BigName in LastQuesDic.Keys)
                             {
-                                string BigQuesName = BigName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(n) + "、" + BigQuesName + GetDescription(BigQuesName.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Questions in LastQuesDic[BigName])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(n) + "、" + BigName + GetDescription(BigName), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string QuesNum in LastQuesDic[BigName])
                                 {
-                                    string QuesNumStr = Questions;
                                     NewLine();
                                     NewLine();
                                     InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
-                                    GetAnswer(QuesNumStr);
+                                    GetAnswer(QuesNum);
                                     m++;
                                 }
                                 NewLine();
@@ -115,15 +111,10 @@ namespace PaperManagerSystemTest
                     _wordDocument.Activate();
                     _wordDocument.Save();
                 }
-                catch
-                {
-                    // Any error is passed on to the caller, which reports that generation failed.
-                    // The finally block still closes Word.
-                    throw;
-                }
                 finally
                 {
-                    // Runs on both success and failure, so no Word process is left running.
+                    // Runs on both success and failure, so no Word process is left running. Any
+                    // error is passed on to the caller, which reports that generation failed.
                     _wordApplication.Application.Quit(ref DoNotSave, ref Nothing, ref Nothing);
                 }
             }
@@ -155,18 +146,16 @@ namespace PaperManagerSystemTest
                         {
                             foreach (string BigName in LastQuesDic.Keys)
                             {
-                                string BigQuesName = BigName;
-                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(n) + "、" + BigQuesName + GetDescription(BigQuesName.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Questions in LastQuesDic[BigName])
+                                InsertText(Arabic_Numerals_Convert.Chinese_Numerals(n) + "、" + BigName + GetDescription(BigName), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string QuesNum in LastQuesDic[BigName])
                                 {
-                                    string QuesNumStr = Questions;
                                     NewLine();
                                     InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     m++;
                                     // Fill-in ("填空") and choice ("选择") questions get only their
                                     // number. Every other question gets five blank paragraphs for
                                     // writing the answer.
-                                    if (!BigQuesName.Contains("填空") && !BigQuesName.Contains("选择"))
+                                    if (!BigName.Contains("填空") && !BigName.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
@@ -185,15 +174,13 @@ namespace PaperManagerSystemTest
                         {
                             foreach (string BigName in LastQuesDic.Keys)
                             {
-                                string BigQuesName = BigName;
-                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(n) + "、" + BigQuesName + GetDescription(BigQuesName.ToString()), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
-                                foreach (string Questions in LastQuesDic[BigName])
+                                InsertText(Arabic_Numerals_Convert.ToRoman_Numerals(n) + "、" + BigName + GetDescription(BigName), 12, WdColor.wdColorBlack, 1, WdParagraphAlignment.wdAlignParagraphLeft);
+                                foreach (string QuesNum in LastQuesDic[BigName])
                                 {
-                                    string QuesNumStr = Questions;
                                     NewLine();
                                     InsertText(m.ToString() + ".", 10, WdColor.wdColorBlack, 0, WdParagraphAlignment.wdAlignParagraphLeft);
                                     m++;
-                                    if (!BigQuesName.Contains("填空") && !BigQuesName.Contains("选择"))
+                                    if (!BigName.Contains("填空") && !BigName.Contains("选择"))
                                     {
                                         NewLine();
                                         NewLine();
@@ -211,10 +198,6 @@ namespace PaperManagerSystemTest
                     }
                     _wordDocument.Activate();
                     _wordDocument.Save();
-                }
-                catch
-                {
-                    throw;
                 }
                 finally
                 {
@@ -289,18 +272,17 @@ namespace PaperManagerSystemTest
         /// </summary>
         public static void quit()
         {
-            object Nothing = System.Type.Missing;
             // wdSaveChanges makes Word save every open document before it quits.
-            object SaveOptionsNo = WdSaveOptions.wdSaveChanges;
+            object SaveChanges = WdSaveOptions.wdSaveChanges;
             try
             {
-                _wordApplication.Quit(ref SaveOptionsNo, ref Nothing, ref Nothing);
+                _wordApplication.Quit(ref SaveChanges, ref Nothing, ref Nothing);
             }
             catch (Exception)
             {
                 // If the old instance cannot be reached, a new instance is started and then quit.
                 _wordApplication = new ApplicationClass();
-                _wordApplication.Quit(ref SaveOptionsNo, ref Nothing, ref Nothing);
+                _wordApplication.Quit(ref SaveChanges, ref Nothing, ref Nothing);
             }
         }
         /// <summary>
@@ -311,11 +293,10 @@ namespace PaperManagerSystemTest
         {
             try
             {
-                object Nothing1 = System.Type.Missing;
                 // Word asks the user whether to save changes before the active document closes.
-                object _SaveYes = WdSaveOptions.wdPromptToSaveChanges;
+                object PromptToSave = WdSaveOptions.wdPromptToSaveChanges;
 
-                _wordApplication.ActiveDocument.Close(ref _SaveYes, ref Nothing1, ref Nothing1);
+                _wordApplication.ActiveDocument.Close(ref PromptToSave, ref Nothing, ref Nothing);
             }
             catch (Exception ex)
             {
@@ -355,7 +336,7 @@ namespace PaperManagerSystemTest
             // Formatting is set on the selection before typing, so it applies to this text and to
             // everything typed after it until the next change. pFontBold is 1 for bold and 0 for
             // plain.
-            _wordApplication.Application.Selection.Font.Size = (float)pFontSize;
+            _wordApplication.Application.Selection.Font.Size = pFontSize;
             _wordApplication.Application.Selection.Font.Bold = pFontBold;
             _wordApplication.Application.Selection.Font.Color = pFontColor;
             _wordApplication.Application.Selection.ParagraphFormat.Alignment = ptextAlignment;
