@@ -135,12 +135,10 @@ namespace PaperManagerSystemTest
                 }
                 else
                 {
-                    string S = dgvQuesList["Type", RowIndex].Value.ToString();
-                    string D = dgvQuesList["Dlevel", RowIndex].Value.ToString();
-                    object rrrr = c_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + EscapeSql(QuesNum) + "'");
-                    QuesCode = QuesNum.ToString();
-                    if (rrrr != null)
-                        RtxLookQuestion.Rtf = rrrr.ToString();
+                    object RtfContent = c_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + EscapeSql(QuesNum) + "'");
+                    QuesCode = QuesNum;
+                    if (RtfContent != null)
+                        RtxLookQuestion.Rtf = RtfContent.ToString();
                 }
             }
             catch
@@ -216,11 +214,11 @@ namespace PaperManagerSystemTest
             if (QuesKnowDic["包含"].Count != 0)
             {
                 know.Append("(");
-                foreach (string Pary in QuesKnowDic["包含"])
+                foreach (string KnowName in QuesKnowDic["包含"])
                 {
-                    object nrm = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(Pary) + "'");
+                    object KnowCode = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(KnowName) + "'");
 
-                    know.Append(" COL_NRM_KNOWLEDGELIST like '%|" + nrm.ToString() + "|%' or");
+                    know.Append(" COL_NRM_KNOWLEDGELIST like '%|" + KnowCode.ToString() + "|%' or");
                 }
                 // This drops the trailing "or" left by the loop. For example, "( A or B or"
                 // becomes "( A or B ", and then ")" closes it.
@@ -234,12 +232,12 @@ namespace PaperManagerSystemTest
                     know.Append("or ( ");
                 else
                     know.Append(" ( ");
-                foreach (string Pary in QuesKnowDic["或者"])
+                foreach (string KnowName in QuesKnowDic["或者"])
                 {
-                    object knowname
-                   = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(Pary) + "'");
+                    object KnowCode
+                   = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(KnowName) + "'");
 
-                    know.Append("COL_NRM_KNOWLEDGELIST like '%|" + knowname.ToString() + "|%' or");
+                    know.Append("COL_NRM_KNOWLEDGELIST like '%|" + KnowCode.ToString() + "|%' or");
                 }
                 know.Remove(know.Length - 2, 2);
                 know.Append(")");
@@ -252,12 +250,12 @@ namespace PaperManagerSystemTest
                     know.Append("or (");
                 else
                     know.Append(" ( ");
-                foreach (string Pary in QuesKnowDic["仅包含"])
+                foreach (string KnowName in QuesKnowDic["仅包含"])
                 {
-                    object knowname
-                   = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(Pary) + "'");
+                    object KnowCode
+                   = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(KnowName) + "'");
 
-                    know.Append(" COL_NRM_KNOWLEDGELIST like '%|" + knowname + "|%' and");
+                    know.Append(" COL_NRM_KNOWLEDGELIST like '%|" + KnowCode + "|%' and");
                 }
                 // "and" is three characters long, so three are removed here, where the other
                 // groups remove the two of "or".
@@ -284,14 +282,14 @@ namespace PaperManagerSystemTest
                 {
                     if (QuesKnowDic["不包含"].Count != 0)
                     {
-                        foreach (string Pary in QuesKnowDic["不包含"])
+                        foreach (string KnowName in QuesKnowDic["不包含"])
                         {
-                            object knowname
-                           = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(Pary) + "'");
+                            object KnowCode
+                           = c_Data.ExcuteScalar("select COL_NRM_CODE from BIZ_NRM_KNOWLEDGEPOINT where COL_NRM_ISKNOWLEDGE='是' and COL_NRM_NAME ='" + EscapeSql(KnowName) + "'");
                             // Exclusion is applied in memory after the query. The code is matched
                             // between the pipe characters, so a longer code that contains it does
                             // not count. One lookup runs per excluded name per row.
-                            if (dr.ItemArray[3].ToString().Contains("|" + knowname.ToString() + "|"))
+                            if (dr.ItemArray[3].ToString().Contains("|" + KnowCode.ToString() + "|"))
                             {
                                 table.Rows.Remove(dr);
                                 // Once a row has been removed, its other excluded names are not
@@ -390,22 +388,19 @@ namespace PaperManagerSystemTest
             // The knowledge point choices depend on the question type, so they are replaced
             // whenever the type changes, and the old condition rows are cleared before this.
             cbx.Items.Clear();
-            string K = cbxSelectQuesType.SelectedItem.ToString();
-            string S;
+            string QuesType = cbxSelectQuesType.SelectedItem.ToString();
             if (CreatPaperType == "手动出卷")
             {
-                foreach (string konw in HandPapersForm.QuesAndKnowDictionary[K])
+                foreach (string know in HandPapersForm.QuesAndKnowDictionary[QuesType])
                 {
-                    S = konw;
-                    cbx.Items.Add(S);
+                    cbx.Items.Add(know);
                 }
             }
             else if (CreatPaperType == "自动出卷")
             {
-                foreach (string konw in AutoPapersForm.QuesAndKnowDictionary[K])
+                foreach (string know in AutoPapersForm.QuesAndKnowDictionary[QuesType])
                 {
-                    S = konw;
-                    cbx.Items.Add(S);
+                    cbx.Items.Add(know);
                 }
             }
         }
