@@ -168,7 +168,7 @@ namespace PaperManagerSystemTest
 
        }
 
-       private ObjectListView o = new ObjectListView();
+       private ObjectListView lvwQuesType = new ObjectListView();
        /// <summary>
        /// 本窗体打开文档时启动的进程，关闭窗体时结束
        /// </summary>
@@ -200,26 +200,26 @@ namespace PaperManagerSystemTest
             this.initOneTitle();
             this.initTwoTitle();
             this.initPaperStylr();
-            this.o.Dock = DockStyle.Left;
-            this.o.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            this.o.CheckBoxes = true;
-            this.o.Width = 212;
-            this.o.SubItemClicked += new SubItemEventHandler(this.o_SubItemClicked);
+            this.lvwQuesType.Dock = DockStyle.Left;
+            this.lvwQuesType.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            this.lvwQuesType.CheckBoxes = true;
+            this.lvwQuesType.Width = 212;
+            this.lvwQuesType.SubItemClicked += new SubItemEventHandler(this.lvwQuesType_SubItemClicked);
 
-            this.groupBox13.Controls.Add(this.o);
+            this.groupBox13.Controls.Add(this.lvwQuesType);
             ColumnHeader column = new ColumnHeader();
             column.Text = "";
             column.Width = 20;
-            this.o.Columns.Add(column);
+            this.lvwQuesType.Columns.Add(column);
             ColumnHeader column2 = new ColumnHeader();
             column2.Text = "题型";
             column2.Width = 114;
-            this.o.Columns.Add(column2);
+            this.lvwQuesType.Columns.Add(column2);
             ColumnHeader column3 = new ColumnHeader();
             column3.Text = "题型描述";
             column3.Width = 108;
-            this.o.Columns.Add(column3);
-            this.o.ItemChecked += new ItemCheckedEventHandler(o_ItemChecked);
+            this.lvwQuesType.Columns.Add(column3);
+            this.lvwQuesType.ItemChecked += new ItemCheckedEventHandler(lvwQuesType_ItemChecked);
 
             cbxPaperStyle.SelectedIndex = 0;
             cbxTwoNumber.SelectedIndex = 0;
@@ -230,7 +230,7 @@ namespace PaperManagerSystemTest
         /// <summary>
         /// 复选框的选择事件
         /// </summary>
-        void o_ItemChecked(object sender, ItemCheckedEventArgs e)
+        void lvwQuesType_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             // Checking a type appends it to the order list once. Unchecking does not remove it;
             // that is done with the delete button.
@@ -350,7 +350,7 @@ namespace PaperManagerSystemTest
         private void InitQuesTypeDic()
         {
             QuesDic.Clear();
-            foreach (ListViewItem QuesList in this.o.CheckedItems)
+            foreach (ListViewItem QuesList in this.lvwQuesType.CheckedItems)
             {
                 QuesDic.Add(QuesList.Text, 0);
             }
@@ -362,15 +362,15 @@ namespace PaperManagerSystemTest
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void o_SubItemClicked(object sender, SubItemEventArgs e)
+        private void lvwQuesType_SubItemClicked(object sender, SubItemEventArgs e)
         {
             // Only the third column, the type description, opens an editor.
             if (e.SubItem == 2)
             {
                 NewItem.Text = e.Item.Text;
                 TextBox t = new TextBox();
-                this.o.Controls.Add(t);
-                this.o.StartEditing(t, e.Item, e.SubItem);
+                this.lvwQuesType.Controls.Add(t);
+                this.lvwQuesType.StartEditing(t, e.Item, e.SubItem);
                 t.LostFocus += new EventHandler(t_LostFocus);
              
 
@@ -390,7 +390,7 @@ namespace PaperManagerSystemTest
             NewItem.Tag = t.Text;
             // The edited description is written to the dictionary row with the same type name when
             // the editor loses focus.
-            this.h_Data.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text.ToString()) + "'");
+            this.h_Data.ExcuteCommand("update BIZ_NRM_DICTIONARY set COL_NRM_DESCRIPTION ='" + SqlText(NewItem.Tag.ToString()) + "' where COL_NRM_NAME ='" + SqlText(NewItem.Text) + "'");
            
         }
 
@@ -417,7 +417,7 @@ namespace PaperManagerSystemTest
 					""
 				});
                 item.Text = quesType;
-                 this.o.Items.Add(item);
+                 this.lvwQuesType.Items.Add(item);
               
             }
         }
@@ -521,7 +521,7 @@ namespace PaperManagerSystemTest
                     // text int.Parse cannot read is caught and reported the same way.
                     if (!this.tbxScore.Text.Contains("."))
                     {
-                        int SCore = int.Parse(this.tbxScore.Text);
+                        int.Parse(this.tbxScore.Text);
                     }
                     else
                     {
@@ -539,7 +539,7 @@ namespace PaperManagerSystemTest
                 {
                     if (!this.txtTestTime.Text.Contains("."))
                     {
-                        int SCore = int.Parse(this.txtTestTime.Text);
+                        int.Parse(this.txtTestTime.Text);
                     }
                     else
                     {
@@ -696,7 +696,7 @@ namespace PaperManagerSystemTest
                         {
                             continue;
                         }
-                        this.lbxQuesSelectKnow.Items.Add(_cell.Text.ToString());
+                        this.lbxQuesSelectKnow.Items.Add(_cell.Text);
                     }
 
                     List<string> KnowList = new List<string>();
@@ -733,7 +733,7 @@ namespace PaperManagerSystemTest
             }
             catch(Exception error)
             {
-                MessageBox.Show("错误信息："+error.Message.ToString());
+                MessageBox.Show("错误信息："+error.Message);
                
             }
         }
@@ -930,8 +930,7 @@ namespace PaperManagerSystemTest
                     // Grouping by type name and difficulty name gives one count per pair. For
                     // example, 3 types and 3 difficulties give 9 rows.
                     InitValue2.Append(" c.COL_NRM_DIFFICULTY = d.DIFFCODE group by d.QUESTYPE, d.DIFF,c.COL_NRM_TYPE ");
-                    DataTable dt = new DataTable();
-                    dt = h_Data.GetDataTable(InitValue2.ToString());
+                    DataTable dt = h_Data.GetDataTable(InitValue2.ToString());
                     this.DgvQuesType.DataSource = dt;
                 }
                 catch (Exception ex)
@@ -953,7 +952,7 @@ namespace PaperManagerSystemTest
                     // QuesDic keys are "type,difficulty", for example "选择题,容易". The double-click
                     // handler builds the same key from the grid row, so QuesDiffDic must already
                     // hold the difficulty names when this runs.
-                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key.ToString(), 0);
+                    QuesDic.Add(lbxSelectQues.Items[i].ToString() + "," + key, 0);
                 }
                 
             }
@@ -1243,7 +1242,6 @@ namespace PaperManagerSystemTest
         /// </summary>
         public void RefreshView(string ColumnsCode)
         {
-            DataTable dt = new DataTable();
             StringBuilder InitValue2 = new StringBuilder();
             InitValue2.Append("select COL_NRM_QUESNUM code,");
             InitValue2.Append(" (select COL_NRM_NAME from BIZ_NRM_DICTIONARY where COL_NRM_CODE = BIZ_NRM_QUESTIONS.COL_NRM_TYPE) type,");
@@ -1253,7 +1251,7 @@ namespace PaperManagerSystemTest
             // with the node code, so choosing a first-level node also lists the questions under
             // its children.
             InitValue2.Append("  COL_NRM_TWOBARNAME like '" + SqlText(ColumnsCode) + "%' or COL_NRM_ONEBARNAME like '" + SqlText(ColumnsCode) + "%' ");
-            dt = h_Data.GetDataTable(InitValue2.ToString());
+            DataTable dt = h_Data.GetDataTable(InitValue2.ToString());
 
             this.DgvQuesList.DataSource = dt;
         }
@@ -1317,7 +1315,6 @@ namespace PaperManagerSystemTest
             {
                 // With no selected row, SelectedRows[0] throws and the preview is cleared instead.
                 int SRindex = DgvQuesList.SelectedRows[0].Index;
-                string Code = DgvQuesList.Rows[SRindex].Cells["Number"].Value.ToString();
                 this.QuesLook(SRindex);
             }
             catch
@@ -1345,11 +1342,11 @@ namespace PaperManagerSystemTest
                 {
                     // The preview shows the question's stored RTF. A null result leaves the box as
                     // it was.
-                    object idcount = this.h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(idq) + "'");
+                    object RtfContent = this.h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(idq) + "'");
 
-                    if (idcount != null)
+                    if (RtfContent != null)
                     {
-                        this.rtBoxLook.Rtf = idcount.ToString();
+                        this.rtBoxLook.Rtf = RtfContent.ToString();
                     }
 
                 }
@@ -1535,7 +1532,6 @@ namespace PaperManagerSystemTest
         /// <param name="QuesDiff"></param>
         private void InitQuestionTable(string QuesType,string QuesDiff)
         {    
-            DataTable dt = new DataTable();
             List<string> RelationCollection = new List<string>();
 
             //定义条件查询集合
@@ -1599,7 +1595,7 @@ namespace PaperManagerSystemTest
             InitValue.Append("  from BIZ_NRM_QUESTIONS where (" + s + " ) and COL_NRM_TYPE = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesType) + "')");
             InitValue.Append(" and COL_NRM_DIFFICULTY = (select COL_NRM_CODE from BIZ_NRM_DICTIONARY where COL_NRM_NAME ='" + SqlText(QuesDiff) + "')");
 
-            dt = this.h_Data.GetDataTable(InitValue.ToString());
+            DataTable dt = this.h_Data.GetDataTable(InitValue.ToString());
             this.DgvQuesList.DataSource = dt;
         }
         /// <summary>
@@ -1628,14 +1624,12 @@ namespace PaperManagerSystemTest
             {
                 return;
             }
-            int QuestionCount = 0;//已经选择了了多少题;
             string QuesValue = this.DgvQuesList.Rows[e.RowIndex].Cells["Type"].Value.ToString();
             string QFeelValue = this.DgvQuesList.Rows[e.RowIndex].Cells["Dlevel"].Value.ToString();
             string QuestionID = DgvQuesList[0, e.RowIndex].Value.ToString();
 
             
 
-            QuestionCount = QuestionCount + 1;
             //利用StringBuilder拼接题目编号
             if (QuestionCodeList.ToString().Contains("'" + QuestionID + "'"))
             {
@@ -1696,13 +1690,11 @@ namespace PaperManagerSystemTest
                 }
                 else
                 {
-                    string Type = this.DgvQuesList["Type", e.RowIndex].Value.ToString();
-                    string Diff = this.DgvQuesList["Dlevel", e.RowIndex].Value.ToString();
-                    object idcount = this.h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(idq) + "'");
+                    object RtfContent = this.h_Data.ExcuteScalar("select COL_NRM_RTFCONTENT from BIZ_NRM_QUESTIONS where COL_NRM_QUESNUM = '" + SqlText(idq) + "'");
 
-                    if (idcount != null)
+                    if (RtfContent != null)
                     {
-                        this.rtBoxLook.Rtf = idcount.ToString();
+                        this.rtBoxLook.Rtf = RtfContent.ToString();
                     }
 
                 }
@@ -1751,7 +1743,7 @@ namespace PaperManagerSystemTest
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1908,8 +1900,8 @@ namespace PaperManagerSystemTest
             // The adjust form works on the same per-type ID lists that are used to build the
             // paper.
             this.GetCount();
-            QuestionAdjustForm SaveForm = new QuestionAdjustForm(quesNumList);
-            SaveForm.ShowDialog();
+            QuestionAdjustForm AdjustForm = new QuestionAdjustForm(quesNumList);
+            AdjustForm.ShowDialog();
         }
 
         private void initDatatable()

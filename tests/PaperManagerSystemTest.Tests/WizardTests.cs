@@ -73,7 +73,7 @@ namespace PaperManagerSystemTest.Tests
             F<TextBox>(f, "txtTestTime").Text = "120";
             foreach (string t in Types)
             {
-                F<ObjectListView>(f, "o").Items.Cast<ListViewItem>().First(i => i.Text == t).Checked = true;
+                F<ObjectListView>(f, "lvwQuesType").Items.Cast<ListViewItem>().First(i => i.Text == t).Checked = true;
             }
         }
 
@@ -220,7 +220,7 @@ namespace PaperManagerSystemTest.Tests
                 HandPapersForm f = Open();
                 Assert.Equal(new List<string> { "PaperManagerSystemTest" }, this.m_Fixture.TakeMessages());
                 Assert.True(Page(f, 1).Visible);
-                Assert.Equal(new[] { "单项选择题", "多项选择题", "填空题", "判断题", "简答题" }, F<ObjectListView>(f, "o").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "单项选择题", "多项选择题", "填空题", "判断题", "简答题" }, F<ObjectListView>(f, "lvwQuesType").Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Equal(new object[] { "一、二、三", "I、II、III" }, F<ComboBox>(f, "cbxOneNumber").Items.Cast<object>());
                 Assert.Equal(2, F<ComboBox>(f, "cbxTwoNumber").Items.Count);
                 Assert.Equal(6, F<ComboBox>(f, "cbxPaperStyle").Items.Count);
@@ -261,10 +261,10 @@ namespace PaperManagerSystemTest.Tests
                 Assert.Equal(new object[] { "单项选择题", "简答题" }, Order.Items.Cast<object>());
 
                 // 题型描述：单击第三列编辑，离开时写入字典
-                ObjectListView o = F<ObjectListView>(f, "o");
-                ListViewItem Item = o.Items.Cast<ListViewItem>().First(i => i.Text == "简答题");
-                TestUtil.Call(f, "o_SubItemClicked", o, new SubItemEventArgs(Item, 2));
-                TextBox Editor = o.Controls.OfType<TextBox>().Last();
+                ObjectListView QuesTypes = F<ObjectListView>(f, "lvwQuesType");
+                ListViewItem Item = QuesTypes.Items.Cast<ListViewItem>().First(i => i.Text == "简答题");
+                TestUtil.Call(f, "lvwQuesType_SubItemClicked", QuesTypes, new SubItemEventArgs(Item, 2));
+                TextBox Editor = QuesTypes.Controls.OfType<TextBox>().Last();
                 Assert.True(Editor.Visible);
                 Editor.Text = "每题10分";
                 TestUtil.Call(Editor, "OnLostFocus", EventArgs.Empty);
@@ -386,7 +386,7 @@ namespace PaperManagerSystemTest.Tests
                 HandPapersForm f = Open();
                 FillPage1(f, "结构", "单项选择题", "简答题");
                 // 取消勾选不移出顺序列表：简答题仍在试卷中
-                F<ObjectListView>(f, "o").Items.Cast<ListViewItem>().First(i => i.Text == "简答题").Checked = false;
+                F<ObjectListView>(f, "lvwQuesType").Items.Cast<ListViewItem>().First(i => i.Text == "简答题").Checked = false;
                 Next(f);
                 // 回到第一页再下一步：题型不重复计入结构
                 Back(f);
