@@ -492,7 +492,7 @@ namespace PaperManagerSystemTest
                         // Adds a single row. Because the grid was just cleared and user-added rows
                         // are disabled, the new row's index equals count.
                         DgvQuesStruct.Rows.Add(1);
-                        QuesType = HandPapersForm.SelectQuesList[count].ToString();
+                        QuesType = HandPapersForm.SelectQuesList[count];
                         DgvQuesStruct[0, count].Value = QuesType;
                         DgvQuesStruct[1, count].Value = HandPapersForm.SelectQuesDic[QuesType].ToString();
                     }
@@ -510,7 +510,7 @@ namespace PaperManagerSystemTest
                     for (count = 0; count < AutoPapersForm.SelectQuesList.Count; count++)
                     {
                         DgvQuesStruct.Rows.Add(1);
-                        QuesType = AutoPapersForm.SelectQuesList[count].ToString();
+                        QuesType = AutoPapersForm.SelectQuesList[count];
                         DgvQuesStruct[0, count].Value = QuesType;
                         DgvQuesStruct[1, count].Value = AutoPapersForm.SelectQuesDic[QuesType].ToString();
                     }
@@ -526,7 +526,6 @@ namespace PaperManagerSystemTest
         private void InitDiffTable()
         {
             int count;
-            string QuesDiff, QuesDiffi;
             //难度结构列表
             if (PaperType == "Hand")
             {
@@ -534,13 +533,11 @@ namespace PaperManagerSystemTest
                 DgvDiffLevelStruct.Rows.Clear();
                 // Rows follow the dictionary's enumeration order, one per difficulty key. Unlike
                 // InitTableStruct, this method has no catch, so errors reach the Load handler.
-                foreach (string s in HandPapersForm.QuesDiffDic.Keys)
+                foreach (string QuesDiff in HandPapersForm.QuesDiffDic.Keys)
                 {
-                    QuesDiff = s;
                     DgvDiffLevelStruct.Rows.Add(1);
-                    QuesDiffi = QuesDiff;
-                    DgvDiffLevelStruct[0, count].Value = QuesDiffi;
-                    DgvDiffLevelStruct[1, count].Value = HandPapersForm.QuesDiffDic[QuesDiffi].ToString();
+                    DgvDiffLevelStruct[0, count].Value = QuesDiff;
+                    DgvDiffLevelStruct[1, count].Value = HandPapersForm.QuesDiffDic[QuesDiff].ToString();
                     count++;
                 }
             }
@@ -548,13 +545,11 @@ namespace PaperManagerSystemTest
             {
                 count = 0;
                 DgvDiffLevelStruct.Rows.Clear();
-                foreach (string s in AutoPapersForm.QuesDiffDic.Keys)
+                foreach (string QuesDiff in AutoPapersForm.QuesDiffDic.Keys)
                 {
-                    QuesDiff = s;
                     DgvDiffLevelStruct.Rows.Add(1);
-                    QuesDiffi = QuesDiff;
-                    DgvDiffLevelStruct[0, count].Value = QuesDiffi;
-                    DgvDiffLevelStruct[1, count].Value = AutoPapersForm.QuesDiffDic[QuesDiffi].ToString();
+                    DgvDiffLevelStruct[0, count].Value = QuesDiff;
+                    DgvDiffLevelStruct[1, count].Value = AutoPapersForm.QuesDiffDic[QuesDiff].ToString();
                     count++;
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using PaperManagerSystemTest;
 using System.Data;
 
 
@@ -109,7 +108,6 @@ namespace PaperManagerSystemTest
                     string COL_NRM_PAPERNAME = dr["COL_NRM_PAPERNAME"].ToString();
                     string COL_NRM_PAPERCREATETIME = dr["COL_NRM_PAPERCREATETIME"].ToString();
                     string COL_NRM_PAPERFOUNDER = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                    string Code = dr["Bar"].ToString();
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
 
                     List<object> objs = new List<object>();
@@ -117,7 +115,7 @@ namespace PaperManagerSystemTest
                     // Only the first six characters of ID are shown and later used as the paper
                     // number; a shorter ID makes Substring throw, so every stored ID must have at
                     // least six characters.
-                    objs.Add(ID.ToString().Substring(0, 6));
+                    objs.Add(ID.Substring(0, 6));
                     objs.Add(COL_NRM_PAPERNAME);
                     objs.Add(COL_NRM_PAPERCREATETIME);
                     objs.Add(COL_NRM_PAPERFOUNDER);
@@ -198,12 +196,11 @@ namespace PaperManagerSystemTest
                     string COL_NRM_PAPERNAME = dr["COL_NRM_PAPERNAME"].ToString();
                     string COL_NRM_PAPERCREATETIME = dr["COL_NRM_PAPERCREATETIME"].ToString();
                     string COL_NRM_PAPERFOUNDER = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                    string Code = dr["Bar"].ToString();
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
 
                     List<object> objs = new List<object>();
                     objs.Add(false);
-                    objs.Add(ID.ToString().Substring(0, 6));
+                    objs.Add(ID.Substring(0, 6));
                     objs.Add(COL_NRM_PAPERNAME);
                     objs.Add(COL_NRM_PAPERCREATETIME);
                     objs.Add(COL_NRM_PAPERFOUNDER);
@@ -308,9 +305,9 @@ namespace PaperManagerSystemTest
                 // its content is not fetched and written to disk again. The map lives only as long
                 // as this view, and holds only papers with content, as no file is written for the
                 // others.
-                if (FileAndNumDic.ContainsKey(paperNum.ToString()))//如果当前本次双击的试卷编号已经在路径集合中了，则在集合中取出之前打开的路径再次打开
+                if (FileAndNumDic.ContainsKey(paperNum))//如果当前本次双击的试卷编号已经在路径集合中了，则在集合中取出之前打开的路径再次打开
                 {
-                    Common.DocumentViewer.Open(FileAndNumDic[paperNum].ToString());
+                    Common.DocumentViewer.Open(FileAndNumDic[paperNum]);
                 }
                 else if (ContentRetByte != null)
                 {
@@ -482,12 +479,11 @@ namespace PaperManagerSystemTest
                     string COL_NRM_PAPERNAME = dr["COL_NRM_PAPERNAME"].ToString();
                     string COL_NRM_PAPERCREATETIME = dr["COL_NRM_PAPERCREATETIME"].ToString();
                     string COL_NRM_PAPERFOUNDER = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                    string Code = dr["Bar"].ToString();
                     string isPass = dr["COL_NRM_UPLOAD"].ToString();
 
                     List<object> objs = new List<object>();
                     objs.Add(false);
-                    objs.Add(ID.ToString().Substring(0, 6));
+                    objs.Add(ID.Substring(0, 6));
                     objs.Add(COL_NRM_PAPERNAME);
                     objs.Add(COL_NRM_PAPERCREATETIME);
                     objs.Add(COL_NRM_PAPERFOUNDER);
@@ -528,12 +524,11 @@ namespace PaperManagerSystemTest
                         string COL_NRM_PAPERNAME = dr["COL_NRM_PAPERNAME"].ToString();
                         string COL_NRM_PAPERCREATETIME = dr["COL_NRM_PAPERCREATETIME"].ToString();
                         string COL_NRM_PAPERFOUNDER = dr["COL_NRM_PAPERFOUNDER"].ToString();
-                        string Code = dr["Bar"].ToString();
                         string isPass = dr["COL_NRM_UPLOAD"].ToString();
 
                         List<object> objs = new List<object>();
                         objs.Add(false);
-                        objs.Add(ID.ToString().Substring(0, 6));
+                        objs.Add(ID.Substring(0, 6));
                         objs.Add(COL_NRM_PAPERNAME);
                         objs.Add(COL_NRM_PAPERCREATETIME);
                         objs.Add(COL_NRM_PAPERFOUNDER);

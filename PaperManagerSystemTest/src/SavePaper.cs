@@ -234,7 +234,7 @@ namespace PaperManagerSystemTest
                         ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing,
                         ref Nothing, ref Nothing, ref Nothing, ref Nothing, ref Nothing);
                     // Range.Text returns plain text only. Paragraph breaks appear as '\r'.
-                    Content = WordDoc.Content.Text.ToString();
+                    Content = WordDoc.Content.Text;
                     ((_Document)WordDoc).Close(ref Nothing, ref Nothing, ref Nothing);
                 }
                 finally
