@@ -85,7 +85,7 @@ namespace CourseManagerSystem
             List<IDataParameter> param = new List<IDataParameter>();
             foreach (object Value in Values)
             {
-                param.Add(new System.Data.SqlClient.SqlParameter("@p" + param.Count, Value ?? (object)DBNull.Value));
+                param.Add(new System.Data.SqlClient.SqlParameter("@p" + param.Count, Value ?? DBNull.Value));
             }
             return param;
         }

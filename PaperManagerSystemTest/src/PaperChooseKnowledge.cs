@@ -139,17 +139,17 @@ namespace PaperManagerSystemTest
                             string twoBarCode = twobarRow["COL_NRM_CODE"].ToString();
                             string twoBarName = twobarRow["COL_NRM_NAME"].ToString();
                             KnowledgeList_Sheet.Cells[rowIndex, columnIndex].Text = twoBarName;
-                            CellInfo cellInfo1 = new CellInfo();
-                            cellInfo1.Text = twoBarName;
-                            cellInfo1.Code = twoBarCode;
-                            cellInfo1.State = false; //为true被选中，为false表示没有选中
+                            CellInfo twoBarInfo = new CellInfo();
+                            twoBarInfo.Text = twoBarName;
+                            twoBarInfo.Code = twoBarCode;
+                            twoBarInfo.State = false; //为true被选中，为false表示没有选中
                             // Only the point cells get the alternating color. The category cell in
                             // column 0 does not.
                             if (onebarcount % 2 == 0)
                             {
                                 KnowledgeList_Sheet.Cells[rowIndex, columnIndex].BackColor = Color.YellowGreen;
                             }
-                            KnowledgeList_Sheet.Cells[rowIndex, columnIndex].Tag = cellInfo1;
+                            KnowledgeList_Sheet.Cells[rowIndex, columnIndex].Tag = twoBarInfo;
                             KnowledgeList_Sheet.Cells[rowIndex, columnIndex].VerticalAlignment = CellVerticalAlignment.Center;
                             KnowledgeList_Sheet.Cells[rowIndex, columnIndex].HorizontalAlignment = CellHorizontalAlignment.Center;
                             KnowledgeList_Sheet.Cells[rowIndex, columnIndex].Locked = true;
